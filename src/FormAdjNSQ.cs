@@ -27,8 +27,8 @@ namespace LanreVel
             //------------------------------------------
             // ラベル文字列設定
             //------------------------------------------
-            labelAdjNSQOnthComment.Text = AdjValueTble[FormAdjControl.AdjItemID.NsqOn].LabelCtrl.Text + "h";// RSSIon=確認周波数の受信電界強度Ron+Vth
-            labelAdjNSQOffthComment.Text = AdjValueTble[FormAdjControl.AdjItemID.NsqOff].LabelCtrl.Text + "h";// RSSIoff=確認周波数の受信電界強度of-Vth
+            labelAdjNSQOnthComment.Text = AdjValueTble[FormAdjControl.AdjItemID.NSQ_ON_th].LabelCtrl.Text + "h";// RSSIon=確認周波数の受信電界強度Ron+Vth
+            labelAdjNSQOffthComment.Text = AdjValueTble[FormAdjControl.AdjItemID.NSQ_OFF_th].LabelCtrl.Text + "h";// RSSIoff=確認周波数の受信電界強度of-Vth
 
             //------------------------------------------
             // LOT毎の設定
@@ -335,8 +335,8 @@ namespace LanreVel
             // Clearing the flag means another OK needs a fresh set of reads first.
             _nsqReadFlg = false;
 
-            AdjValueTble[FormAdjControl.AdjItemID.NsqOn].LabelCtrl.Tag = labelAdjNSQOnthValue.Text.Replace("h", "");
-            AdjValueTble[FormAdjControl.AdjItemID.NsqOff].LabelCtrl.Tag = labelAdjNSQOffthValue.Text.Replace("h", "");
+            AdjValueTble[FormAdjControl.AdjItemID.NSQ_ON_th].LabelCtrl.Tag = labelAdjNSQOnthValue.Text.Replace("h", "");
+            AdjValueTble[FormAdjControl.AdjItemID.NSQ_OFF_th].LabelCtrl.Tag = labelAdjNSQOffthValue.Text.Replace("h", "");
 
             return serialStatus;
         }
@@ -382,8 +382,8 @@ namespace LanreVel
                     break;
                 case AdjNSQSerialItem.WriteNSQ:
                     // The Tag gets the hex text without the suffix, e.g. "243".
-                    AdjValueTble[FormAdjControl.AdjItemID.NsqOn].LabelCtrl.Tag = labelAdjNSQOnthValue.Text.Replace("h", "");
-                    AdjValueTble[FormAdjControl.AdjItemID.NsqOff].LabelCtrl.Tag = labelAdjNSQOffthValue.Text.Replace("h", "");
+                    AdjValueTble[FormAdjControl.AdjItemID.NSQ_ON_th].LabelCtrl.Tag = labelAdjNSQOnthValue.Text.Replace("h", "");
+                    AdjValueTble[FormAdjControl.AdjItemID.NSQ_OFF_th].LabelCtrl.Tag = labelAdjNSQOffthValue.Text.Replace("h", "");
                     DialogResult = DialogResult.OK;
                     Close();
                     break;

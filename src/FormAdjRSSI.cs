@@ -5,7 +5,7 @@ namespace LanreVel
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
-    using GALVORIOUtility;
+    using static GALVORIOUtility;
 
     /// <summary>RSSI調整フォーム</summary>
     public partial class FormAdjRSSI : AdjFormBase
@@ -81,10 +81,10 @@ namespace LanreVel
         private void FormAdjRSSI_Load(object sender, EventArgs e)
         {
             //調整項目取得
-            this.labelAdjRSSIANT4Comment.Text = this.AdjValueTble[FormAdjControl.AdjItemID.CSQThANT4].LabelCtrl.Text + "h";
+            this.labelAdjRSSIANT4Comment.Text = this.AdjValueTble[FormAdjControl.AdjItemID.RSSI_ANT4].LabelCtrl.Text + "h";
             // The "h" suffix marks the current values as hex, in the same form as the new values.
-            this.labelAdjRSSIANT3Comment.Text = this.AdjValueTble[FormAdjControl.AdjItemID.CSQThANT3].LabelCtrl.Text + "h";
-            this.labelAdjRSSIANT2Comment.Text = this.AdjValueTble[FormAdjControl.AdjItemID.CSQThANT2].LabelCtrl.Text + "h";
+            this.labelAdjRSSIANT3Comment.Text = this.AdjValueTble[FormAdjControl.AdjItemID.RSSI_ANT3].LabelCtrl.Text + "h";
+            this.labelAdjRSSIANT2Comment.Text = this.AdjValueTble[FormAdjControl.AdjItemID.RSSI_ANT2].LabelCtrl.Text + "h";
 
             //生産ロットで計算式を決定
             var key = this.LotNo;
@@ -469,11 +469,11 @@ namespace LanreVel
             this._rssiReadFlg = false;
 
             //表示値をを押し込む
-            this.AdjValueTble[FormAdjControl.AdjItemID.CSQThANT4].LabelCtrl.Tag = this.labelAdjRSSIANT4Value.Text.Replace("h", "");
+            this.AdjValueTble[FormAdjControl.AdjItemID.RSSI_ANT4].LabelCtrl.Tag = this.labelAdjRSSIANT4Value.Text.Replace("h", "");
             // The Tags take the shown hex text without its suffix, so "07Dh" becomes "07D" and
             // matches what was written.
-            this.AdjValueTble[FormAdjControl.AdjItemID.CSQThANT3].LabelCtrl.Tag = this.labelAdjRSSIANT3Value.Text.Replace("h", "");
-            this.AdjValueTble[FormAdjControl.AdjItemID.CSQThANT2].LabelCtrl.Tag = this.labelAdjRSSIANT2Value.Text.Replace("h", "");
+            this.AdjValueTble[FormAdjControl.AdjItemID.RSSI_ANT3].LabelCtrl.Tag = this.labelAdjRSSIANT3Value.Text.Replace("h", "");
+            this.AdjValueTble[FormAdjControl.AdjItemID.RSSI_ANT2].LabelCtrl.Tag = this.labelAdjRSSIANT2Value.Text.Replace("h", "");
 
             return result;
         }

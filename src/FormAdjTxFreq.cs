@@ -195,11 +195,11 @@ namespace LanreVel
 			}
 
 			//設定値をコントロールに代入
-			_adjTxFreqNumericUpDown[0].Value = Convert.ToInt32(AdjValueTble[FormAdjControl.AdjItemID.TX].LabelCtrl.Text);
+			_adjTxFreqNumericUpDown[0].Value = Convert.ToInt32(AdjValueTble[FormAdjControl.AdjItemID.Freq].LabelCtrl.Text);
 
 			if (AdjSerialManager.AKBKMode == false)
 			{
-				_adjTxFreqNumericUpDown[1].Value = Convert.ToInt32(AdjValueTble[FormAdjControl.AdjItemID.RX].LabelCtrl.Text);
+				_adjTxFreqNumericUpDown[1].Value = Convert.ToInt32(AdjValueTble[FormAdjControl.AdjItemID.RxFreq].LabelCtrl.Text);
 			}
 
 			labelAdjTxFreqCH.Text = AdjChDisp;
@@ -547,11 +547,11 @@ namespace LanreVel
 
 			// Only Tag receives the new value. LabelCtrl.Text keeps the original, which the Cancel
 			// job writes back.
-			AdjValueTble[FormAdjControl.AdjItemID.TX].LabelCtrl.Tag = _adjTxFreqNumericUpDown[0].Text.Replace("h","");
+			AdjValueTble[FormAdjControl.AdjItemID.Freq].LabelCtrl.Tag = _adjTxFreqNumericUpDown[0].Text.Replace("h","");
 
 			if (AdjSerialManager.AKBKMode == false)
 			{
-				AdjValueTble[FormAdjControl.AdjItemID.RX].LabelCtrl.Tag = _adjTxFreqNumericUpDown[1].Text.Replace("h", "");
+				AdjValueTble[FormAdjControl.AdjItemID.RxFreq].LabelCtrl.Tag = _adjTxFreqNumericUpDown[1].Text.Replace("h", "");
 			}
 
 			this.DialogResult = DialogResult.OK;
@@ -730,12 +730,12 @@ namespace LanreVel
 
 						// Writes back the values from before the dialog opened; items 0 and 1 are
 						// AdjTxFreqID.TX and RX.
-						setData = Convert.ToInt16(AdjValueTble[FormAdjControl.AdjItemID.TX].LabelCtrl.Text);
+						setData = Convert.ToInt16(AdjValueTble[FormAdjControl.AdjItemID.Freq].LabelCtrl.Text);
 						status = AdjSerialManager.ADJTxFreq(0, setData, e);
 
 						if (AdjSerialManager.AKBKMode == false)
 						{
-							setData = Convert.ToInt16(AdjValueTble[FormAdjControl.AdjItemID.RX].LabelCtrl.Text);
+							setData = Convert.ToInt16(AdjValueTble[FormAdjControl.AdjItemID.RxFreq].LabelCtrl.Text);
 							status = AdjSerialManager.ADJTxFreq(1, setData, e);
 						}
 

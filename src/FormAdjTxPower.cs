@@ -211,9 +211,9 @@ namespace LanreVel
             this.labelAdjTxPowerFreqCH.Text = base.AdjChDisp;
 
             // 初期値表示
-            _adjTxPowerNumericUpDown[0].Value = Convert.ToInt32(AdjValueTble[FormAdjControl.AdjItemID.RF_POWER_HIGH].LabelCtrl.Text, 16);
-            _adjTxPowerNumericUpDown[1].Value = Convert.ToInt32(AdjValueTble[FormAdjControl.AdjItemID.RF_POWER_MID].LabelCtrl.Text, 16);
-            _adjTxPowerNumericUpDown[2].Value = Convert.ToInt32(AdjValueTble[FormAdjControl.AdjItemID.RF_POWER_LOW].LabelCtrl.Text, 16);
+            _adjTxPowerNumericUpDown[0].Value = Convert.ToInt32(AdjValueTble[FormAdjControl.AdjItemID.TxPower_High].LabelCtrl.Text, 16);
+            _adjTxPowerNumericUpDown[1].Value = Convert.ToInt32(AdjValueTble[FormAdjControl.AdjItemID.TxPower_Mid].LabelCtrl.Text, 16);
+            _adjTxPowerNumericUpDown[2].Value = Convert.ToInt32(AdjValueTble[FormAdjControl.AdjItemID.TxPower_Low].LabelCtrl.Text, 16);
 
             // 非同期処理BackGroundWorker
             this.backgroundWorkerTxPower.WorkerReportsProgress = false; 
@@ -626,9 +626,9 @@ namespace LanreVel
                 // order of the arrays.
                 case AdjTxPowerSerialItem.EndWriteData:
                     //ラベル更新
-                    AdjValueTble[FormAdjControl.AdjItemID.RF_POWER_HIGH].LabelCtrl.Tag = _adjTxPowerNumericUpDown[0].Text.Replace("h", "");
-                    AdjValueTble[FormAdjControl.AdjItemID.RF_POWER_MID].LabelCtrl.Tag = _adjTxPowerNumericUpDown[1].Text.Replace("h", "");
-                    AdjValueTble[FormAdjControl.AdjItemID.RF_POWER_LOW].LabelCtrl.Tag = _adjTxPowerNumericUpDown[2].Text.Replace("h", "");
+                    AdjValueTble[FormAdjControl.AdjItemID.TxPower_High].LabelCtrl.Tag = _adjTxPowerNumericUpDown[0].Text.Replace("h", "");
+                    AdjValueTble[FormAdjControl.AdjItemID.TxPower_Mid].LabelCtrl.Tag = _adjTxPowerNumericUpDown[1].Text.Replace("h", "");
+                    AdjValueTble[FormAdjControl.AdjItemID.TxPower_Low].LabelCtrl.Tag = _adjTxPowerNumericUpDown[2].Text.Replace("h", "");
 
                     DialogResult = DialogResult.OK;
                     this.Close();

@@ -312,7 +312,7 @@ namespace LanreVel
                 CreateParams cp = base.CreateParams;
                 // CS_NOCLOSE disables the window's close button, so the user cannot close the
                 // dialog from the title bar while the radio is being cleared.
-                cp.ClassStyle = cp.ClassStyle | (int)Windows.Win32.Constants.ClassStyles.CS_NOCLOSE;
+                cp.ClassStyle = cp.ClassStyle | 0x200;
                 return cp;
             }
         }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using GALVORIOCon.GALVORIOResources;
 
 namespace LanreVel {
     /// <summary>
@@ -163,7 +162,7 @@ namespace LanreVel {
                 // and the index matches the own group ID. Otherwise the row stays an ordinary,
                 // editable Group.
                 if (Convert.ToBoolean(dcrSetDao.GetItemData(DCRSetDataDao.DaoItemId.DigitalGrpCallUsed)) &&
-                    Convert.ToByte(dcrSetDao.GetItemData(DCRSetDataDao.DaoItemId.DigitalMaster)) == (byte)DCRSetDataDao.MasterFunc.Own &&
+                    Convert.ToByte(dcrSetDao.GetItemData(DCRSetDataDao.DaoItemId.DigitalMaster)) == (byte)GALVORIODigitalSet.CD115Enum.Parent &&
                     dataID.Index == Convert.ToInt16(dcrSetDao.GetItemData(DCRSetDataDao.DaoItemId.OwnGroupID))) {
                     return YCEIDSet.CD037Code.OwnGroup;
                 }

@@ -211,7 +211,7 @@ namespace LanreVel
                 // A group entry counts as own group only when group call is on, this unit is
                 // master, and the number matches.
                 if (Convert.ToBoolean(dcrSetDao.GetItemData(DCRSetDataDao.DaoItemId.DigitalGrpCallUsed)) // グループ発報有
-                 && Convert.ToByte(dcrSetDao.GetItemData(DCRSetDataDao.DaoItemId.DigitalMaster)) == (byte)YCEIDSet.CD065Code.Master // 親機
+                 && Convert.ToByte(dcrSetDao.GetItemData(DCRSetDataDao.DaoItemId.DigitalMaster)) == (byte)GALVORIODigitalSet.CD115Enum.Parent // 親機
                  && dataID.Index + 1 == Convert.ToInt16(dcrSetDao.GetItemData(DCRSetDataDao.DaoItemId.OwnGroupNoExp))) // 自グループ
                 {
                     return YCEIDSet.CD037Code.OwnGroup;
@@ -563,7 +563,7 @@ namespace LanreVel
             }
 
             // Header and row-number cells are accepted without any change.
-            if (colIndex == (int)ColumnIndex.ColumnHeader)
+            if (colIndex == DataGridViewEx.PAST_ROW_START)
             {
                 //ヘッダー・行番は貼付無し
                 return true;

@@ -1,10 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using GalvorioToolCtl;
-using GALVORIOPattern;
-using GALVORIODialogMessage;
-using GalvorioInterface;
 
 namespace LanreVel
 {

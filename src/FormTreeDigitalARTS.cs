@@ -78,7 +78,7 @@ namespace LanreVel
             // Convert.ToByte throws OverflowException.
             foreach (var kv in DataIdToDao)
             {
-                dataGridViewDataSet[(int)DispCol.Data, (int)kv.Key].Value = Convert.ToByte(dao.GetItemData(kv.Value));
+                dataGridViewDataSet[(int)UICommon.DataGridViewColumnIndex.Data, (int)kv.Key].Value = Convert.ToByte(dao.GetItemData(kv.Value));
             }
         }
 
@@ -94,7 +94,7 @@ namespace LanreVel
                 return;
             }
 
-            if (e.ColumnIndex != (int)DispCol.Data)
+            if (e.ColumnIndex != (int)UICommon.DataGridViewColumnIndex.Data)
             {
                 return;
             }

@@ -130,11 +130,11 @@ namespace LanreVel
                 // 0..255 or Convert.ToByte throws OverflowException.
                 if (itemValue is int)
                 {
-                    dataGridViewDataSet[(int)DispCol.Data, (int)kv.Key].Value = (int)itemValue;
+                    dataGridViewDataSet[(int)UICommon.DataGridViewColumnIndex.Data, (int)kv.Key].Value = (int)itemValue;
                 }
                 else
                 {
-                    dataGridViewDataSet[(int)DispCol.Data, (int)kv.Key].Value = Convert.ToByte(dao.GetItemData(kv.Value));
+                    dataGridViewDataSet[(int)UICommon.DataGridViewColumnIndex.Data, (int)kv.Key].Value = Convert.ToByte(dao.GetItemData(kv.Value));
                 }
             }
         }
@@ -183,7 +183,7 @@ namespace LanreVel
                 return;
             }
 
-            if (e.ColumnIndex != (int)DispCol.Data)
+            if (e.ColumnIndex != (int)UICommon.DataGridViewColumnIndex.Data)
             {
                 return;
             }

@@ -4,7 +4,6 @@ namespace LanreVel
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Windows.Forms;
-    using GALVORIOClassLibrary;
 
     /// <summary>
     /// 【危険】単独作業者警報設定表示画面クラス
@@ -158,7 +157,7 @@ namespace LanreVel
         {
             // Ignores changes made while loading, events with row index -1, and changes outside
             // the data column.
-            if ((Initializing) || (e.RowIndex < 0) || (e.ColumnIndex != (int)DataGrid.COL_DATA))
+            if ((Initializing) || (e.RowIndex < 0) || (e.ColumnIndex != (int)UICommon.DataGridViewColumnIndex.Data))
             {
                 return;
             }

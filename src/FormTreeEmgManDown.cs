@@ -4,7 +4,6 @@ namespace LanreVel
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Windows.Forms;
-    using GALVORIOClassLibrary;
 
     /// <summary>
     /// 【危険】通報設定表示画面クラス
@@ -181,7 +180,7 @@ namespace LanreVel
         {
             // Skips changes made while loading, events with a negative row index, and any column
             // other than the data column.
-            if ((Initializing) || (e.RowIndex < 0) || (e.ColumnIndex != (int)DataGrid.COL_DATA))
+            if ((Initializing) || (e.RowIndex < 0) || (e.ColumnIndex != (int)UICommon.DataGridViewColumnIndex.Data))
             {
                 return;
             }

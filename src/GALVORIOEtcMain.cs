@@ -19,7 +19,7 @@ namespace LanreVel
 
             // Overwrites GALVORIOMain's GALVORIO24 default. The MainFrame and DataManager created in Start
             // receive this mode.
-            GALVORIOMain.startupMode = GALVORIOUtility.StartupMode.GALVORIO48;
+            GALVORIOMain.startupMode = GALVORIOUtility.StartupMode.GARNETIA;
             GALVORIOUtility.MenkyoMode = false;
             GALVORIOUtility.MobileMode = true;
             GALVORIOMain.modelName = "FTM320R";
@@ -27,7 +27,7 @@ namespace LanreVel
             GALVORIOMain.fileHelp = "GALVORIO48_Help.pdf";
             // Replaces the default initial data that GALVORIOMain's static initializer loaded from
             // GALVORIOResources.
-            GALVORIOMain.initFileData = GALVORIO48Resources.default_GALVORIO48;
+            GALVORIOMain.initFileData = GALVORIO48Resources.default_GARNETIA;
         }
 
 

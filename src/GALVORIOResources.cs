@@ -574,12 +574,10 @@ namespace LanreVel {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to {0} files (*.{1})|*.{1}|All files (*.*)|*.*.
+        ///   Looks up a localized string similar to .{0}.
         /// </summary>
         internal static string FileExtensionFormat {
-            // FileDialog filter made of "description|pattern" pairs. {0} is the description and
-            // {1} is the extension without a dot, used twice. With "GALVORIO" and "Y008" this gives
-            // "GALVORIO files (*.Y008)|*.Y008|All files (*.*)|*.*".
+            // The file name suffix: {0} is the extension without a dot, so "Y008" gives ".Y008".
             get {
                 return ResourceManager.GetString("FileExtensionFormat", resourceCulture);
             }

@@ -124,7 +124,12 @@ namespace LanreVel
             Lot02 = 0x3032,  // "02"
             Lot03 = 0x3033,  // "03"
             Lot04 = 0x3034,  // "04"
-            Lot15 = 0x3135   // "15"
+            Lot15 = 0x3135,  // "15"
+            // Three-digit lots of the NSQ tables: the plain number, which no two-digit pair above equals.
+            LOT118 = 118,
+            LOT153 = 153,
+            LOT168 = 168,
+            LOT192 = 192
         }
 
         /// <summary>Last lot</summary>

@@ -1187,7 +1187,7 @@ namespace LanreVel
             // saving writes.
             dao.ConvAKBKAnalogData();
 
-            var writeToRadio = new FormProgramToRadio(SerialUtillty.WriteMode.SETTEING);
+            var writeToRadio = new FormProgramToRadio(SerialUtillty.WriteMode.ALL);
             // When Init fails no dialog is shown; the form is disposed either way.
             if (writeToRadio.Init(true, true))
             {
@@ -1201,7 +1201,7 @@ namespace LanreVel
         /// </summary>
         private void toolStripMenuItemDelMem_Click(object sender, EventArgs e)
         {
-            var DelMemToRadio = new FormDataClearToRadio(SerialUtillty.DataClearMode.RECORDING);
+            var DelMemToRadio = new FormDataClearToRadio(SerialUtillty.DataClearMode.RecMem);
             if (DelMemToRadio.Init(true, true))
             {
                 DelMemToRadio.ShowDialog(this);
@@ -1214,7 +1214,7 @@ namespace LanreVel
         /// </summary>
         private void toolStripMenuItemDelHistory_Click(object sender, EventArgs e)
         {
-            var DelHistoryToRadio = new FormDataClearToRadio(SerialUtillty.DataClearMode.HISTORY);
+            var DelHistoryToRadio = new FormDataClearToRadio(SerialUtillty.DataClearMode.History);
             if (DelHistoryToRadio.Init(true, true))
             {
                 DelHistoryToRadio.ShowDialog(this);
@@ -1240,7 +1240,7 @@ namespace LanreVel
         /// </summary>
         private void toolStripMenuItemInit_Click(object sender, EventArgs e)
         {
-            var initToRadio = new FormProgramToRadio(SerialUtillty.WriteMode.INIT);
+            var initToRadio = new FormProgramToRadio(SerialUtillty.WriteMode.DataInit);
             if (initToRadio.Init(true, true))
             {
                 initToRadio.ShowDialog(this);

@@ -230,6 +230,18 @@ namespace LanreVel
             /// FLASH情報アドレスインクリメント
             /// </summary>
             RDFA          = 0xE5,
+            /// <summary>
+            /// EEP情報書込応答
+            /// </summary>
+            CMD_E2PWRR    = 0xD9,
+            /// <summary>
+            /// FLASH情報書込応答
+            /// </summary>
+            CMD_FLWRR     = 0xDB,
+            /// <summary>
+            /// ページ書込応答
+            /// </summary>
+            CMD_PAGERR    = 0xDC,
         }
 
         /// <summary>

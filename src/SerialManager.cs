@@ -253,7 +253,7 @@ namespace LanreVel
             // then succeeds.
             _stRecv = RecvStatus.Reset;
             byte[] tmpData = { 0 };
-            byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.CMD_RESET, ref tmpData);
+            byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.RESET, ref tmpData);
             SerialUtillty.SerialStatus result = sendSerial(sendData);
 
             // The mode is cleared even if the reset send fails, so repeated calls do not send
@@ -271,7 +271,7 @@ namespace LanreVel
 
             _stRecv = RecvStatus.CMDWait;
 
-            byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.CMD_E2PWRI);
+            byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.SAVEADJ);
             int sbackup = SerialUtillty.Timeout;
             // The write-to-EEPROM command gets a 9000 ms timeout. The shared static timeout is
             // restored afterwards, though an exception inside sendSerial would leave it changed.
@@ -285,7 +285,7 @@ namespace LanreVel
             {
                 _stRecv = RecvStatus.Reset;
                 byte[] tmpData = { 0 };
-                sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.CMD_RESET, ref tmpData);
+                sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.RESET, ref tmpData);
                 sRet = sendSerial(sendData);
             }
 
@@ -395,7 +395,7 @@ namespace LanreVel
                 int iaddr = (int)BitConverter.ToInt16(wSetAddr, 0);
                 // A flash read address is shifted by 0x8000 so EEPROM and flash share one image:
                 // flash address 0x0010 is stored at index 0x8010.
-                if (_serialSendData[1] == (byte)SerialCmdCtrl.SirialSendCMD.CMD_FLRDAT)
+                if (_serialSendData[1] == (byte)SerialCmdCtrl.SirialSendCMD.RDF)
                 {
                     iaddr += 0x8000;
                 }
@@ -614,7 +614,7 @@ namespace LanreVel
                 byte[] readAddr = BitConverter.GetBytes(iaddr);
                 
                 byte[] tmpdata = { readAddr[1], readAddr[0] };
-                byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.CMD_FLRDAT, ref tmpdata);
+                byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.RDF, ref tmpdata);
                 SerialUtillty.SerialStatus sRet = sendSerial(sendData);
                 if (sRet != SerialUtillty.SerialStatus.Success)
                 {
@@ -684,7 +684,7 @@ namespace LanreVel
                 byte[] readAddr = BitConverter.GetBytes(iaddr);
 
                 byte[] tmpdata = { readAddr[1], readAddr[0] };
-                byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.CMD_E2PRDAT, ref tmpdata);
+                byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.RE2P, ref tmpdata);
                 SerialUtillty.SerialStatus sRet = sendSerial(sendData);
                 if (sRet != SerialUtillty.SerialStatus.Success)
                 {
@@ -717,7 +717,7 @@ namespace LanreVel
             bDatAddr[bufCnt++] = wData[0];
             bDatAddr[bufCnt++] = wData[1];
 
-            byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.CMD_E2PWWD, ref bDatAddr);
+            byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.WE2PA, ref bDatAddr);
 
             return sendSerial(sendData);
         }
@@ -887,7 +887,7 @@ namespace LanreVel
                     sendBuf[iCnt] = SerialRecvReadData[iSrtDataAddr++];
                 }
 
-                byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.CMD_FLWRT, ref sendBuf);
+                byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.WDF, ref sendBuf);
 
                 eRet = sendSerial(sendData);
                 if (eRet != SerialUtillty.SerialStatus.Success)
@@ -927,7 +927,7 @@ namespace LanreVel
                     sendBuf[iCnt] = SerialRecvReadData[iSrtDataAddr++];
                 }
 
-                byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.CMD_E2PWRT, ref sendBuf);
+                byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.WE2P, ref sendBuf);
                 SerialUtillty.SerialStatus eRet = sendSerial(sendData);
                 if (eRet != SerialUtillty.SerialStatus.Success)
                 {
@@ -953,7 +953,7 @@ namespace LanreVel
         internal SerialUtillty.SerialStatus DataClear(SerialCmdCtrl.CmdCLRDTDataType dataType)
         {
             byte[] tmpData = { (byte)dataType };
-            byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.CMD_WCLRDT, ref tmpData);
+            byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.CLRDT, ref tmpData);
 
             SerialUtillty.SerialStatus sRet = sendSerial(sendData);
 
@@ -989,7 +989,7 @@ namespace LanreVel
             bDatAddr[bufCnt++] = rAddr[1];
             bDatAddr[bufCnt++] = rAddr[0];
             bDatAddr[bufCnt++] = 2;
-            byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.CMD_E2PRFL, ref bDatAddr);
+            byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.RDFA, ref bDatAddr);
 
             SerialUtillty.SerialStatus sRet = sendSerial(sendData); //応答待ちする
             ReadReceived -= new DataReadReceivedHandler(clnReadFLASHSave);
@@ -1048,7 +1048,7 @@ namespace LanreVel
             bDatAddr[bufCnt++] = wData[1];
             bDatAddr[bufCnt++] = wData[0];
 
-            byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.CMD_E2PWFL, ref bDatAddr);
+            byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.WDFA, ref bDatAddr);
             SerialUtillty.SerialStatus sRet = sendSerial(sendData);
             if (sRet == SerialUtillty.SerialStatus.Cancel) { e.Cancel = true; }
             if (sRet != SerialUtillty.SerialStatus.Success)
@@ -1083,7 +1083,7 @@ namespace LanreVel
             // The length byte is the buffer size. Convert.ToByte throws for buffers longer than
             // 255 bytes.
             bDatAddr[bufCnt++] = Convert.ToByte(getData.Length);
-            byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.CMD_E2PRFL, ref bDatAddr);
+            byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.RDFA, ref bDatAddr);
 
             SerialUtillty.SerialStatus sRet = sendSerial(sendData); //応答待ちする
             ReadReceived -= new DataReadReceivedHandler(clnReadFLASHSave);
@@ -1109,7 +1109,7 @@ namespace LanreVel
         {
             _stRecv = RecvStatus.CMDWait;
             byte[] tmpData = { Channel };
-            byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.CMD_ADJCH, ref tmpData);
+            byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.CHCHG, ref tmpData);
 
             SerialUtillty.SerialStatus sRet = sendSerial(sendData);
             if ((sRet == SerialUtillty.SerialStatus.Cancel)) { e.Cancel = true; }
@@ -1129,7 +1129,7 @@ namespace LanreVel
         internal SerialUtillty.SerialStatus ADJSaveData(DoWorkEventArgs e)
         {
             _stRecv = RecvStatus.CMDWait;
-            byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.CMD_E2PWRI);
+            byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.SAVEADJ);
             int sbackup = SerialUtillty.Timeout;
             SerialUtillty.Timeout = 9000;
 
@@ -1154,7 +1154,7 @@ namespace LanreVel
         {
             _stRecv = RecvStatus.CMDWait;
             byte[] tmpData = { Item };
-            byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.CMD_ADJRD, ref tmpData);
+            byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.RADJ, ref tmpData);
 
             ReadReceived += new DataReadReceivedHandler(readDataSaveADJRamRead);
             SerialUtillty.SerialStatus sRet = sendSerial(sendData);
@@ -1178,7 +1178,7 @@ namespace LanreVel
         {
             _stRecv = RecvStatus.CMDWait;
             byte[] tmpData = { channel };
-            byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.CMD_E2PRD, ref tmpData);
+            byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.RAD, ref tmpData);
 
             ReadReceived += new DataReadReceivedHandler(readDataSaveADJRamRead);
             SerialUtillty.SerialStatus sRet = sendSerial(sendData);
@@ -1226,7 +1226,7 @@ namespace LanreVel
 
             //3ブロック：ADJ用Tx設定_i   //転送1：送信モードを 送信固定へ切替
             byte[] tmpData = { 0xC0, 0, 3 };
-            byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.CMD_ADJWR, ref tmpData);
+            byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.WADJ, ref tmpData);
             SerialUtillty.SerialStatus sRet = sendSerial(sendData);
             if ((sRet == SerialUtillty.SerialStatus.Cancel)) { e.Cancel = true; }
             if (sRet != SerialUtillty.SerialStatus.Success)
@@ -1237,7 +1237,7 @@ namespace LanreVel
 
             //4ブロック：ADJ用Tx設定_ii   //転送2：送信モード指定
             byte[] tmpData2 = { 0x85, 0, (byte)mode };
-            sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.CMD_ADJWR, ref tmpData2);
+            sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.WADJ, ref tmpData2);
             sRet = sendSerial(sendData);
             if ((sRet == SerialUtillty.SerialStatus.Cancel)) { e.Cancel = true; }
             if (sRet != SerialUtillty.SerialStatus.Success)
@@ -1260,7 +1260,7 @@ namespace LanreVel
 
             //送信開始命令
             byte[] tmpData3 = { 1 };
-            sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.CMD_ADJTX, ref tmpData3);
+            sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.PTT, ref tmpData3);
             sRet = sendSerial(sendData);
             if ((sRet == SerialUtillty.SerialStatus.Cancel)) { e.Cancel = true; }
             if (sRet != SerialUtillty.SerialStatus.Success)
@@ -1280,7 +1280,7 @@ namespace LanreVel
 
             //3ブロック：ADJ用Tx設定_i   //転送1：送信モードを 送信固定へ切替
             byte[] wByte = { 0xC0, 0, 3 };
-            byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.CMD_ADJWR, ref wByte);
+            byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.WADJ, ref wByte);
             SerialUtillty.SerialStatus result = sendSerial(sendData);
             if ((result == SerialUtillty.SerialStatus.Cancel)) { e.Cancel = true; }
             if (result != SerialUtillty.SerialStatus.Success)
@@ -1291,7 +1291,7 @@ namespace LanreVel
 
             //4ブロック：ADJ用Tx設定_ii   //転送2：送信モード指定
             byte[] wData2 = { 0x85, 0, (byte)mode };
-            sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.CMD_ADJWR, ref wData2);
+            sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.WADJ, ref wData2);
             result = sendSerial(sendData);
             if ((result == SerialUtillty.SerialStatus.Cancel)) { e.Cancel = true; }
             if (result != SerialUtillty.SerialStatus.Success)
@@ -1315,7 +1315,7 @@ namespace LanreVel
             {
                 adjTxData[0] = 3;
             }
-            sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.CMD_ADJTX, ref adjTxData);
+            sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.PTT, ref adjTxData);
             result = sendSerial(sendData);
             if ((result == SerialUtillty.SerialStatus.Cancel)) { e.Cancel = true; }
             if (result != SerialUtillty.SerialStatus.Success)
@@ -1421,7 +1421,7 @@ namespace LanreVel
 
             //送信終了命令
             byte[] wByte = { 0 };
-            byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.CMD_ADJTX, ref wByte);
+            byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.PTT, ref wByte);
             SerialUtillty.SerialStatus sRet = sendSerial(sendData);
             if ((sRet == SerialUtillty.SerialStatus.Cancel)) { e.Cancel = true; }
             if (sRet != SerialUtillty.SerialStatus.Success)
@@ -1447,7 +1447,7 @@ namespace LanreVel
             byte[] tmpData = new byte[writeData.Length + 1];
             tmpData[0] = (byte)itemNo;
             Array.Copy(writeData, 0, tmpData, 1, writeData.Length);
-            byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.CMD_ADJWR, ref tmpData);
+            byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.WADJ, ref tmpData);
 
             SerialUtillty.SerialStatus sRet = sendSerial(sendData);
             if ((sRet == SerialUtillty.SerialStatus.Cancel)) { e.Cancel = true; }
@@ -1471,7 +1471,7 @@ namespace LanreVel
 
             //受信モード切替
             byte[] wData = { 0xC1, 0, (byte)mode };
-            byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.CMD_ADJWR, ref wData);
+            byte[] sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.WADJ, ref wData);
             SerialUtillty.SerialStatus sRet = sendSerial(sendData);
             if ((sRet == SerialUtillty.SerialStatus.Cancel)) { e.Cancel = true; }
             if (sRet != SerialUtillty.SerialStatus.Success)
@@ -1799,9 +1799,9 @@ namespace LanreVel
 
             // Commands listed in SCmdRetTable must receive exactly their paired reply code. A
             // different reply is discarded as noise, and the wait continues until timeout.
-            if (SerialCmdCtrl.SCmdRetTable.ContainsKey((SerialCmdCtrl.SirialSendCMD)SerialSndCmd))
+            if (SerialCmdCtrl.SCmdRetTable.ContainsKey(SerialSndCmd))
                 {
-                    byte retCmd = SerialCmdCtrl.SCmdRetTable[(SerialCmdCtrl.SirialSendCMD)SerialSndCmd];
+                    byte retCmd = SerialCmdCtrl.SCmdRetTable[SerialSndCmd];
                     if (SerialRcvCmd != retCmd)
                     {
                         return false;
@@ -1810,7 +1810,7 @@ namespace LanreVel
             
             switch (((SerialCmdCtrl.SirialReciveCMD)SerialRcvCmd))
             {
-                case SerialCmdCtrl.SirialReciveCMD.CMD_CMDERR:
+                case SerialCmdCtrl.SirialReciveCMD.ACKNAK:
                     {
                         // An error reply counts only if it names the command that was sent. When
                         // its status byte is zero, the wait is ended with Error. Any other status
@@ -1833,7 +1833,7 @@ namespace LanreVel
                         }
                         return false;
                     }
-                case SerialCmdCtrl.SirialReciveCMD.CMD_E2PRDR:
+                case SerialCmdCtrl.SirialReciveCMD.RE2P:
                     {
                         // Echoed address bytes must match the request. A mismatch ends the wait
                         // with Error instead of timing out, so a reply for another address is
@@ -1875,7 +1875,7 @@ namespace LanreVel
                         }
                         break;
                     }
-                case SerialCmdCtrl.SirialReciveCMD.CMD_FLRDR:
+                case SerialCmdCtrl.SirialReciveCMD.RDF:
                     {
                         byte wsnd1 = _serialSendData[3];
                         byte wsnd2 = _serialSendData[4];
@@ -1911,7 +1911,7 @@ namespace LanreVel
         private bool Recv_CheckSTX(byte data)
         {
             //ヘッダチェック
-            if (data != (byte)SerialCmdCtrl.SirialReciveCMD.CMD_HEADER)
+            if (data != SerialCmdCtrl.CMD_STX)
             {
                 return false;
             }
@@ -1943,12 +1943,12 @@ namespace LanreVel
             byte cmd = _serialRecvData[1];
 
             //可変長のコマンドならは無視する
-            if (!SerialCmdCtrl.SCmdRecvLengthTable.ContainsKey((SerialCmdCtrl.SirialReciveCMD)cmd))
+            if (!SerialCmdCtrl.SCmdRecvLengthTable.ContainsKey(cmd))
             {
                 return true;
             }
 
-            byte dlength = SerialCmdCtrl.SCmdRecvLengthTable[(SerialCmdCtrl.SirialReciveCMD)cmd];
+            byte dlength = SerialCmdCtrl.SCmdRecvLengthTable[cmd];
             // 0xFF in the length table marks a length that is never accepted. Otherwise the length
             // byte must equal the table value minus the three header bytes.
             if ((dlength != 0xFF) && data == (dlength - 3))
@@ -1984,10 +1984,10 @@ namespace LanreVel
         private bool RecvModeChangeChk(ref byte[] buffer)
         {
 
-            // The mode-change reply is matched as the little-endian bytes of ModeChangeReceiveCMD.
+            // The mode-change reply is matched as the little-endian bytes of CMD_MODE_CHG_RET.
             // Non-matching bytes do not reset wpos, so other bytes may sit between the expected
             // ones.
-            byte[] changeModeCmd = System.BitConverter.GetBytes((ushort)SerialUtillty.ModeChangeReceiveCMD);
+            byte[] changeModeCmd = System.BitConverter.GetBytes(SerialCmdCtrl.CMD_MODE_CHG_RET);
             byte wpos = 0;
             foreach (byte data in buffer)
             {

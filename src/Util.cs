@@ -182,6 +182,13 @@ namespace LanreVel
     #region[汎用処理]
     internal class UICommon
     {
+        /// <summary>ツリー画面のDGV列: 項目名と設定値</summary>
+        internal enum DataGridViewColumnIndex
+        {
+            Item = 0,
+            Data = 1
+        }
+
         /* ---定数---*/
         /// <summary>カーソルセルの背景色</summary>
         internal static readonly Color DGV_CURSOR_COLOR = Color.LightCyan;

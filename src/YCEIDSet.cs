@@ -16,7 +16,8 @@ namespace LanreVel {
 			Emergency = 0x03,			// 緊急
 			EmergencyAll = 0x04,		// 緊急一斉
 			OwnIndividual = 0x05,		// 自局ID
-			OwnGroup = 0x06				// 自局グループID
+			OwnGroup = 0x06,			// 自局グループID
+			GroupCommon = 0x07			// グループ共通
 		}
 		static internal Dictionary<byte, string> CD037 = new Dictionary<byte, string>{{(byte)CD037Code.Individual, "個別"}, {(byte)CD037Code.Group, "グループ"}, {(byte)CD037Code.All, "一斉"}, {(byte)CD037Code.Emergency, "緊急"}, {(byte)CD037Code.EmergencyAll, "緊急一斉"}, {(byte)CD037Code.OwnIndividual, "自局ID"}, {(byte)CD037Code.OwnGroup, "自局グループID"}};
 
