@@ -173,6 +173,7 @@ namespace LanreVel
                 typeof(FormTreeAlarm).Name,         // アラーム
                 typeof(FormTreeAudio).Name,         // 音声
                 typeof(FormTreeCommonOther).Name,      // その他
+                typeof(FormTreeMemoryCh).Name,      // メモリーCH
             };
             _subControls.Add(GALVORIOResources.MenuCommon, makeStrList);
 
@@ -209,6 +210,8 @@ namespace LanreVel
             makeStrList = new string[]
             {
                 typeof(FormTreeEmgBasic).Name,          // 基本
+                typeof(FormTreeEmgLone).Name,           // ローンワーカー
+                typeof(FormTreeEmgManDown).Name,        // マンダウン
             };
             _subControls.Add(GALVORIOResources.MenuEmergency, makeStrList);
         }
@@ -328,6 +331,7 @@ namespace LanreVel
                 subMagMenuList.Add(GALVORIOResources.TreeTitleAlarm);        // アラーム
                 subMagMenuList.Add(GALVORIOResources.TreeTitleAudio);        // オーディオ
                 subMagMenuList.Add(GALVORIOResources.TreeTitleCommonOther);  // その他
+                subMagMenuList.Add(GALVORIOResources.TreeTitleMemoryCh);     // メモリーCH
             }else if (mainMenu == GALVORIOResources.MenuDigital)
             {
                 subMagMenuList.Add(GALVORIOResources.TreeTitleBasic);        // 基本
@@ -344,6 +348,8 @@ namespace LanreVel
             }else if(mainMenu == GALVORIOResources.MenuEmergency)
             {
                 subMagMenuList.Add(GALVORIOResources.TreeTitleBasic);        // 基本
+                subMagMenuList.Add(GALVORIOResources.TreeTitleLoanworker);   // ローンワーカー
+                subMagMenuList.Add(GALVORIOResources.TreeTitleManDown);      // マンダウン
             }
 
             return subMagMenuList;
