@@ -133,6 +133,77 @@ namespace LanreVel
 
         }
 
+        //■セルの置き換え(Mono対応)
+        // Mono の grid[c, r] = cell は置き換えずに挿入するため、右へ押し出された元のセルを外す。
+        // 元のセルが現在のセルなら、.NET と同じく新しいセルを現在のセルにしてから外す。
+        public new DataGridViewCell this[int columnIndex, int rowIndex]
+        {
+            get { return base[columnIndex, rowIndex]; }
+            set
+            {
+                DataGridViewCell old = base[columnIndex, rowIndex];
+                base[columnIndex, rowIndex] = value;
+                if (Rows[rowIndex].Cells.Count > ColumnCount)
+                {
+                    if (CurrentCell == old) CurrentCell = value;
+                    Rows[rowIndex].Cells.RemoveAt(columnIndex + 1);
+                }
+            }
+        }
+
+        //■コンボの表示文字(Mono対応)
+        // Mono のコンボセルは DisplayMember を使わずキーのまま表示する(印刷・CSVの FormattedValue も)ため、
+        // キーに合う DataSource の項目の表示文字にする。また Mono は列の DataSource 等を既にある行の
+        // セルへ渡さないため、持っていないセルには列のものを入れる(編集時のリストにもなる)。
+        protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
+        {
+            DataGridViewComboBoxCell cmb = ((e.RowIndex < 0) || (e.ColumnIndex < 0)) ? null : base[e.ColumnIndex, e.RowIndex] as DataGridViewComboBoxCell;
+            DataGridViewComboBoxColumn cmbColumn = (cmb == null) ? null : cmb.OwningColumn as DataGridViewComboBoxColumn;
+            if ((cmb != null) && (cmb.DataSource == null) && (cmbColumn != null) && (cmbColumn.DataSource != null))
+            {
+                cmb.DisplayMember = cmbColumn.DisplayMember;
+                cmb.ValueMember = cmbColumn.ValueMember;
+                cmb.DataSource = cmbColumn.DataSource;
+            }
+            if ((cmb != null) && !string.IsNullOrEmpty(cmb.DisplayMember) && (cmb.DataSource is System.Collections.IEnumerable) && (e.Value != null))
+            {
+                foreach (object item in (System.Collections.IEnumerable)cmb.DataSource)
+                {
+                    System.ComponentModel.PropertyDescriptorCollection props = System.ComponentModel.TypeDescriptor.GetProperties(item);
+                    if (e.Value.Equals(props[cmb.ValueMember].GetValue(item)))
+                    {
+                        e.Value = props[cmb.DisplayMember].GetValue(item);
+                        e.FormattingApplied = true;
+                    }
+                }
+            }
+            base.OnCellFormatting(e);
+        }
+
+        //■コンボの確定(Mono対応)
+        // Mono は確定時にコンボの表示文字を値の型へ変換しようとして失敗し、編集のまま残る。
+        // 選ばれた項目の値(ValueMember)を入れて編集を終える。
+        protected override void OnDataError(bool displayErrorDialogIfNoHandler, DataGridViewDataErrorEventArgs e)
+        {
+            ComboBox cmb = EditingControl as ComboBox;
+            if (((e.Context & DataGridViewDataErrorContexts.Commit) != 0) && (cmb != null) && (cmb.ValueMember != "") && (cmb.SelectedValue != null))
+            {
+                CurrentCell.Value = cmb.SelectedValue;
+                CancelEdit();
+                return;
+            }
+            base.OnDataError(displayErrorDialogIfNoHandler, e);
+        }
+
+        //■BindingContext の変更(Mono対応)
+        // Mono はデータ連結のない表でも BindingContext が変わると編集を取り消す。最初のコンボ編集で
+        // 画面の BindingContext が作られるとき、そのコンボが開かなくなるため、編集中は行わない。
+        protected override void OnBindingContextChanged(EventArgs e)
+        {
+            if ((DataSource == null) && IsCurrentCellInEditMode) return;
+            base.OnBindingContextChanged(e);
+        }
+
         // 便利な機能追加
 
         //■[Enter]キーを押した時、コントロール外へ行かないように
@@ -236,6 +307,9 @@ namespace LanreVel
                 cb.KeyPress -= new KeyPressEventHandler(OnExKeyPressCombo);
                 // addEvents
                 cb.KeyPress += new KeyPressEventHandler(OnExKeyPressCombo);
+                // Mono は選択をセルの値に合わせない(DataSource の位置のまま)ため、ここで合わせる。
+                if ((cb.ValueMember != "") && (CurrentCell.Value != null) && !CurrentCell.Value.Equals(cb.SelectedValue))
+                    cb.SelectedValue = CurrentCell.Value;
                 // Kept so OnExCellEndEdit can close the editor once and then drop the reference.
                 dataGridViewComboBox = (DataGridViewComboBoxEditingControl)e.Control;
             }
