@@ -231,7 +231,7 @@ namespace LanreVel
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.Name = "FormIncomAlloc";
-            this.Text = "FormChannel";
+            this.Text = "FormIncomAlloc";
             this.Load += new System.EventHandler(this.FormIncomAlloc_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewDataSet)).EndInit();
             this.ResumeLayout(false);

@@ -281,7 +281,7 @@ namespace LanreVel
 			this.Controls.Add(this.panel4);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
 			this.Name = "FormShortMessage";
-			this.Text = "FormChannel";
+			this.Text = "FormShortMessage";
 			this.Load += new System.EventHandler(this.FormShortMessage_Load);
 			((System.ComponentModel.ISupportInitialize)(this.dataGridViewDataSet)).EndInit();
 			this.ResumeLayout(false);

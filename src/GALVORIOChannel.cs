@@ -53,8 +53,8 @@ namespace LanreVel
             //
             if (item == FreqModeItem.Analog)
             {
-                // The analog and ALL modes read indices 35 to 69, but _BasicChannelList holds only
-                // 35 entries, so those modes reach past its end.
+                // The analog and ALL modes list keys 35 to 69; _BasicChannelList holds only 35
+                // entries, so those keys show the same frequencies again.
                 list_index_min = 35; // アナログだけなら35から。論理はともかくとして見掛けは同様。
                 list_index_max = 70;
             }
@@ -68,7 +68,7 @@ namespace LanreVel
             {
                 // Inserts the decimal point after the third digit, so "35120625" becomes
                 // "351.20625".
-                string frequency0Str = _BasicChannelList[i]._Frequency.Insert(3, ".");
+                string frequency0Str = _BasicChannelList[i % _BasicChannelList.Count]._Frequency.Insert(3, ".");
                 dic_list.Add(i, frequency0Str);
             }
             return dic_list;

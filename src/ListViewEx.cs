@@ -66,8 +66,6 @@ namespace LanreVel
             ch.Width = slen * 11;
             // Every call adds another column, so calling this twice leaves two columns.
             this.Columns.Add(ch);
-            //幅調節
-            this.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
             //カラムを非表示にする
             this.HeaderStyle = ColumnHeaderStyle.None;
         }
