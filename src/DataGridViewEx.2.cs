@@ -273,27 +273,6 @@ namespace LanreVel
             return base.ProcessDataGridViewKey(e);
         }
 
-        //■コンボボックスの表示
-        // Mono の DataGridViewComboBoxCell は値を DisplayMember の文字に変換しないため、一覧から引いて表示する
-        protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
-        {
-            DataGridViewComboBoxCell cell = (e.RowIndex < 0 || e.ColumnIndex < 0) ? null : this[e.ColumnIndex, e.RowIndex] as DataGridViewComboBoxCell;
-            if (cell != null && e.Value != null && cell.DataSource is System.Collections.IEnumerable)
-            {
-                foreach (object item in (System.Collections.IEnumerable)cell.DataSource)
-                {
-                    System.ComponentModel.PropertyDescriptorCollection props = System.ComponentModel.TypeDescriptor.GetProperties(item);
-                    if (e.Value.Equals(props[cell.ValueMember].GetValue(item)))
-                    {
-                        e.Value = props[cell.DisplayMember].GetValue(item);
-                        e.FormattingApplied = true;
-                        break;
-                    }
-                }
-            }
-            base.OnCellFormatting(e);
-        }
-
         //Column変更時の処理拡張用定義
         protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
         {
