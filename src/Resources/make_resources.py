@@ -45,6 +45,7 @@ def default_image(path):
     for off in (12, 16, 24):                 # passwords unset
         img[0x9C90 + off:0x9C90 + off + 4] = b'\xff' * 4
     img[0x9B50] = 0x01                       # channel 1 in the list
+    img[0x07E0:0x07E0 + 16 * 100:16] = b'\x03' * 100  # channel TX power H (CD028 keys 1..3)
     for base, count in ((43296, 98), (43552, 45)):  # expansion and simple menu entries: No 1.., mode OFF
         img[base:base + 2 * count:2] = bytes(range(1, count + 1))
     img[0x07CE:0x07D0] = b'\x5a\xa5'         # write-complete marker
