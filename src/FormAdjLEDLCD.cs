@@ -197,7 +197,8 @@ namespace LanreVel
         //[OK]ボタン。
         private void buttonAdjLedLcdOK_Click(object sender, EventArgs e)
         {
-            this.Close();
+            // The button is the CancelButton, so its DialogResult already closes the dialog
+            // through FormClosing (End first); a second Close here would meet the End worker busy.
         }
 
         //フォームクローズ

@@ -235,7 +235,6 @@ namespace LanreVel
             // buttonAdjNSQOk
             //
             this.buttonAdjNSQOk.Font = new System.Drawing.Font("MS UI Gothic", 11.25F);
-            this.buttonAdjNSQOk.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.buttonAdjNSQOk.Location = new System.Drawing.Point(16, 221);
             this.buttonAdjNSQOk.Name = "buttonAdjNSQOk";
             this.buttonAdjNSQOk.Size = new System.Drawing.Size(89, 25);

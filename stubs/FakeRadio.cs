@@ -1,14 +1,17 @@
-// FakeRadio: the stand-in for the radio (there is no radio here) that the program reads, writes and
-// clears over its serial port. It sits on one end of a socat pty pair, holds the radio's 64 KiB
-// memory image (EEPROM at 0x0000-0x7FFF, flash at 0x8000-0xFFFF) and answers the program's frames
-// "F0 cmd len payload sum" as the program's SerialManager expects them: one reply per request and
-// none for RESET. Writes go into the image verbatim and reads are served from it; it answers and
-// does not judge. Every frame is logged, and RESET saves the image for a check.
+// FakeRadio: the stand-in for the radio (there is no radio here) that the program reads, writes,
+// clears and adjusts over its serial port. It sits on one end of a socat pty pair, holds the
+// radio's 64 KiB memory image (EEPROM at 0x0000-0x7FFF, flash at 0x8000-0xFFFF) and answers the
+// program's frames "F0 cmd len payload sum" as the program's SerialManager expects them: one reply
+// per request and none for RESET. Writes go into the image verbatim and reads are served from it;
+// the adjustment commands read and write its table of adjustment items (RADJ/WADJ) and of AD
+// channels (RAD). It answers and does not judge. Every frame is logged; RESET and SAVEADJ save the
+// image to --dump and the adjustment items that are not 0 to --dump.adj ("9A 0080" a line).
 //   mono FakeRadio.exe --port PTY [--image FILE] [--model NAME] [--serial TEXT] [--akbk 0|1]
 //                      [--dump FILE] [--log FILE]
 // --image seeds the image (the program's default image); the model-info block at flash 0 then
-// gets --model (else the image's name), --serial (lot = its 3rd and 4th characters), --akbk and a
-// fresh checksum, and is copied to EEPROM 0 as its backup.
+// gets --model (else the image's name), --serial (default 0015000001: lot "15", its 3rd and 4th
+// characters, a lot of the RSSI table), --akbk (1 = AK) and a fresh checksum, and is copied to
+// EEPROM 0 as its backup.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,6 +21,10 @@ using System.Text;
 static class FakeRadio
 {
     static readonly byte[] img = new byte[0x10000];
+    // Adjustment items as the radio's own: transmit power high/mid/low, RSSI thresholds ANT4-2,
+    // NSQ on/off, frequency offsets (AK EE/EF, BK 94/95), RSSI (AK 83), bit error rate; AD
+    // channels 1 (noise, NSQ) and 3 (RSSI, BK).
+    static readonly ushort[] adj = new ushort[256], ad = new ushort[256];
     static readonly Dictionary<int, string> names = new Dictionary<int, string> {
         {0x32, "PTT"}, {0x37, "RADJ"}, {0x38, "WADJ"}, {0x39, "RAD"}, {0x3A, "CHCHG"}, {0x3E, "RESET"},
         {0x54, "SAVEADJ"}, {0x58, "RE2P"}, {0x59, "WE2P"}, {0x5A, "RDF"}, {0x5B, "WDF"}, {0x5D, "WE2P1"},
@@ -33,6 +40,10 @@ static class FakeRadio
         if (opt.ContainsKey("--image")) File.ReadAllBytes(opt["--image"]).CopyTo(img, 0);
         if (opt.ContainsKey("--log")) log = new StreamWriter(opt["--log"]) { AutoFlush = true };
         opt.TryGetValue("--dump", out dump);
+        foreach (var item in new[] { 0x9A0080, 0x990060, 0x980040, 0xE301C2, 0xE20180, 0xE10140, 0xE40243,
+            0xE501F4, 0xEF0005, 0x940005, 0x950003, 0x8301C2, 0xD20123 }) adj[item >> 16] = (ushort)item;
+        ad[1] = 0x0100;
+        ad[3] = 0x01C2;
 
         // Model-info block: name (10 bytes), serial at 0x16 (12 bytes), AK/BK bit 2 of 0x3F,
         // checksum = 16-bit sum of 0x00-0x7D, little-endian at 0x7E.
@@ -108,8 +119,12 @@ static class FakeRadio
             case 0x5D: img[a] = p[2]; Ack(f[1]); break;                                         // WE2P1
             case 0x64: Array.Copy(p, 3, img, a, p[2]); Ack(f[1]); break;                        // WE2PA
             case 0x66: Array.Copy(p, 3, img, 0x8000 + a, p[2]); Ack(f[1]); break;               // WDFA
+            case 0x37: Reply(0xB7, new[] { p[0], (byte)(adj[p[0]] >> 8), (byte)adj[p[0]] }); break;  // RADJ
+            case 0x39: Reply(0xB9, new[] { p[0], (byte)(ad[p[0]] >> 8), (byte)ad[p[0]] }); break;    // RAD
+            case 0x38: adj[p[0]] = (ushort)(p[1] << 8 | p[2]); Ack(f[1]); break;                     // WADJ
+            case 0x54: Save(); Ack(f[1]); break;                                                // SAVEADJ
             case 0x3E: Save(); break;                                                           // RESET: no reply
-            default: Ack(f[1]); break;                                                          // CLRDT and the rest
+            default: Ack(f[1]); break;                                                          // CLRDT, CHCHG, PTT, ...
         }
     }
 
@@ -136,6 +151,7 @@ static class FakeRadio
     {
         if (dump == null) return;
         File.WriteAllBytes(dump, img);
+        File.WriteAllLines(dump + ".adj", Enumerable.Range(0, 256).Where(i => adj[i] != 0).Select(i => $"{i:X2} {adj[i]:X4}"));
         log.WriteLine("DUMP " + dump);
     }
 

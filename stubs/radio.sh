@@ -17,11 +17,11 @@ dotnet build -v q stubs/FakeRadio.csproj > "$DIR/build.log" || { cat "$DIR/build
 sed 's|^\(\s*<dllmap dll="MonoPosixHelper"\)|\t<dllmap dll="MonoPosixHelper"><dllentry dll="libc.so.6" name="set_signal" target="abs"/></dllmap>\n\1|' \
     /etc/mono/config > "$DIR/mono-config"
 
-socat pty,raw,echo=0,link="$PORT" pty,raw,echo=0,link="$DIR/tty-radio" &
+socat pty,raw,echo=0,link="$PORT" pty,raw,echo=0,link="$DIR/tty-radio" > "$DIR/socat.out" 2>&1 &
 echo $! > "$DIR/socat.pid"
 for i in $(seq 50); do [ -e "$DIR/tty-radio" ] && [ -e "$PORT" ] && break; sleep 0.1; done
 mono stubs/bin/Debug/net48/FakeRadio.exe --port "$DIR/tty-radio" --image src/Resources/default_GARNETIA.bin \
-    --dump "$DIR/radio.img" --log "$DIR/radio.log" "$@" &
+    --dump "$DIR/radio.img" --log "$DIR/radio.log" "$@" > "$DIR/radio.out" 2>&1 &
 echo $! > "$DIR/radio.pid"
 
 csharp -e "Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@\"Software\\DALTEZO\\GALVORIO32\\V1.3\")

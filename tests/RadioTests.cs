@@ -73,6 +73,14 @@ namespace LanreVel.Tests
             return File.ReadAllBytes(dir + "/radio.img");
         }
 
+        /// <summary>The stand-in's adjustment items that are not 0, as saved at the final RESET.</summary>
+        public Dictionary<int, int> Adjustments()
+        {
+            Image();
+            return File.ReadAllLines(dir + "/radio.img.adj").Select(l => l.Split(' '))
+                .ToDictionary(l => Convert.ToInt32(l[0], 16), l => Convert.ToInt32(l[1], 16));
+        }
+
         public void Dispose()
         {
             radio.Kill();
@@ -88,13 +96,18 @@ namespace LanreVel.Tests
     {
         /// <summary>
         /// Clicks a menu item of MainFrame and answers every message box it brings up with Yes (or
-        /// OK); returns their texts. Dialogs still open after two minutes are closed.
+        /// OK); returns their texts. Each step runs on a timer tick until it returns true, then the
+        /// next one. An exception thrown in the program's event handlers fails the test (unhandled,
+        /// Mono would end the message loop); then, or after two minutes, open dialogs are closed.
         /// </summary>
-        internal static List<string> Click(Form main, string item)
+        internal static List<string> Click(Form main, string item, params Func<bool>[] steps)
         {
+            Exception thrown = null;
+            ThreadExceptionEventHandler onThrow = (s, e) => thrown = thrown ?? e.Exception;
             var texts = new List<string>();
             var answered = new HashSet<Form>();
             var watch = Stopwatch.StartNew();
+            int step = 0;
             using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
             {
                 timer.Tick += (s, e) =>
@@ -106,16 +119,25 @@ namespace LanreVel.Tests
                         {
                             texts.Add((string)text);
                             form.DialogResult = DialogResult.Yes;
+                            return;
                         }
-                        else if (watch.Elapsed.TotalMinutes > 2)
+                        else if (thrown != null || watch.Elapsed.TotalMinutes > 2)
                         {
                             form.DialogResult = DialogResult.Cancel;
                         }
                     }
+                    if (step < steps.Length && steps[step]())
+                    {
+                        step++;
+                    }
                 };
                 timer.Start();
+                Application.ThreadException += onThrow;
                 ProgramHost.Field<ToolStripMenuItem>(main, item).PerformClick();
+                Application.ThreadException -= onThrow;
             }
+            if (thrown != null) throw new Exception("thrown in the program", thrown);
+            Assert.Equal(steps.Length, step);
             return texts;
         }
 
