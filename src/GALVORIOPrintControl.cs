@@ -298,6 +298,13 @@ namespace LanreVel
         /// </summary>
         private void pd_printpage(object sender, PrintPageEventArgs e)
         {
+            // Mono (libgdiplus) の印刷では文字だけがページ単位によらずポイントで置かれるので、ポイント単位で 1/100 インチに縮めて図形と揃える
+            if (!((PrintDocument)sender).PrintController.IsPreview)
+            {
+                e.Graphics.PageUnit = GraphicsUnit.Point;
+                e.Graphics.ResetTransform();
+                e.Graphics.ScaleTransform(0.72f, 0.72f);
+            }
             try
             {
                 // Pages before _FromPage are laid out but not drawn (the draw helpers return
@@ -499,6 +506,8 @@ namespace LanreVel
                 nowColCnt = 0;
                 foreach (DataGridViewCell nowCell in gridRow.Cells)
                 {
+                    // Mono の dgv[列, 行] = セル は置き換えずに挿入するので、元のセルが最終列の後ろに残る
+                    if (nowCell.OwningColumn == null) continue;
                     //印刷エリアの長方形を作成
                     RectangleF rectDataArea = new RectangleF(nameSizeTotal, _DrawTop, nowCell.Size.Width, nowCell.Size.Height);
 

@@ -264,7 +264,8 @@ namespace LanreVel
             }
             else
             {
-                this.Text = string.Format(GALVORIOResources.TytleFileFormat, GALVORIOFileControl.FilePath, GALVORIOUtility.CaptionStart);
+                // 保存時と同じ「パス - キャプション」（TytleFileFormat はファイルフィルタの文字列）
+                this.Text = GALVORIOFileControl.FilePath + " - " + GALVORIOUtility.CaptionStart;
             }
 
             // Always returns true.
@@ -938,7 +939,7 @@ namespace LanreVel
                 aDao.ConvAKBKAnalogData();
 
                 GALVORIOFileControl.FilePath = fileName;
-                this.Text = string.Format(GALVORIOResources.TytleFileFormat, fileName, GALVORIOUtility.CaptionStart);
+                this.Text = fileName + " - " + GALVORIOUtility.CaptionStart;
             }
             else
             {

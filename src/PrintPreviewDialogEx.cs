@@ -24,6 +24,14 @@ namespace LanreVel
 
         protected override void OnLoad(EventArgs e)
         {
+            // Mono の PrintPreviewDialog は ToolStrip を持たず、Controls[0] の ToolBar の印刷ボタン（先頭）は何もしない
+            ToolBar toolBar = this.Controls[0] as ToolBar;
+            if (_NewLoad && toolBar != null)
+            {
+                toolBar.ButtonClick += (s, a) => { if (a.Button == toolBar.Buttons[0]) printerselectAndPrint(s, a); };
+                _NewLoad = false;
+            }
+
             if (_NewLoad)
             {
                 ToolStrip toolStrip = this.Controls[1] as ToolStrip;
@@ -82,6 +90,8 @@ namespace LanreVel
 
                    
                     Document = dlg.Document;
+                    // Mono のプレビューは Document の PrintController をプレビュー用のまま残すので、プリンタ用に戻す
+                    Document.PrintController = new System.Drawing.Printing.StandardPrintController();
                     //基本クラスのPrintDocumentにdlgの値をセット
                     Document.Print();
                     //印刷実行
