@@ -506,8 +506,6 @@ namespace LanreVel
                 nowColCnt = 0;
                 foreach (DataGridViewCell nowCell in gridRow.Cells)
                 {
-                    // Mono の dgv[列, 行] = セル は置き換えずに挿入するので、元のセルが最終列の後ろに残る
-                    if (nowCell.OwningColumn == null) continue;
                     //印刷エリアの長方形を作成
                     RectangleF rectDataArea = new RectangleF(nameSizeTotal, _DrawTop, nowCell.Size.Width, nowCell.Size.Height);
 
