@@ -202,8 +202,23 @@ namespace LanreVel
             return base.ProcessDataGridViewKey(e);
         }
 
-        //Column変更時の処理拡張用定義
+        // Mono: 同じ値を設定しても変更イベントが発生するため、処理中のセルへの同じ値の再設定は無視する
+        private DataGridViewCell _changingCell;
+        private object _changingValue;
         protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
+        {
+            DataGridViewCell cell = (e.RowIndex < 0 || e.ColumnIndex < 0) ? null : this[e.ColumnIndex, e.RowIndex];
+            if (cell != null && cell == _changingCell && Equals(cell.Value, _changingValue)) return;
+            DataGridViewCell outerCell = _changingCell;
+            object outerValue = _changingValue;
+            _changingCell = cell;
+            _changingValue = cell?.Value;
+            try { cellValueChanged(e); }
+            finally { _changingCell = outerCell; _changingValue = outerValue; }
+        }
+
+        //Column変更時の処理拡張用定義
+        private void cellValueChanged(DataGridViewCellEventArgs e)
         {
             if (DataChkDisable)
             {
@@ -219,6 +234,39 @@ namespace LanreVel
                     return;
             }
             base.OnCellValueChanged(e);
+        }
+
+        // Mono: コンボボックスセルのキーを表示文字列で表示する（コピーも表示文字列になる）
+        protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
+        {
+            DataGridViewComboBoxCell combo = (e.RowIndex < 0 || e.ColumnIndex < 0 || e.Value == null) ? null : this[e.ColumnIndex, e.RowIndex] as DataGridViewComboBoxCell;
+            if (combo != null)
+            {
+                foreach (object item in combo.Items)
+                {
+                    if (e.Value.Equals(item.GetType().GetProperty("Key")?.GetValue(item, null)))
+                    {
+                        e.Value = item.GetType().GetProperty("Value").GetValue(item, null);
+                        e.FormattingApplied = true;
+                        break;
+                    }
+                }
+            }
+            base.OnCellFormatting(e);
+        }
+
+        // Mono: コンボボックスの表示文字列はキーに変換されず編集確定が失敗するため、選択項目のキーを設定して編集を終える
+        protected override void OnDataError(bool displayErrorDialogIfNoHandler, DataGridViewDataErrorEventArgs e)
+        {
+            DataGridViewComboBoxEditingControl combo = EditingControl as DataGridViewComboBoxEditingControl;
+            if (combo != null && combo.SelectedValue != null && e.Context == DataGridViewDataErrorContexts.Commit)
+            {
+                object key = combo.SelectedValue;
+                CancelEdit();
+                this[e.ColumnIndex, e.RowIndex].Value = key;
+                return;
+            }
+            base.OnDataError(displayErrorDialogIfNoHandler, e);
         }
 
         //■[Combo]キーを押した時

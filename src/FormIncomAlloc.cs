@@ -53,6 +53,8 @@ namespace LanreVel
             DgvDataSet = dataGridViewDataSet;
 
             DgvDataSet = dataGridViewDataSet;
+            // No列には貼り付けない（他のリストと同様）
+            dataGridViewDataSet.CheckMethodPast = delegate (int colIndex, int rowIndex, ref string setData) { return colIndex != (int)ListDataItem.ID; };
 
             // The first numbers line up with ListDataItem: LedColor is 2, CallAlertAction is 4 and
             // AbsenceMode is 7. They must move if columns are reordered.
@@ -63,15 +65,6 @@ namespace LanreVel
             // Stays true until Load has filled the grid, so cell writes during setup are not saved
             // back through CellValueChanged.
             Initializing = true;
-            // The row count must agree with updateDisplay, which reads entries 0 to 11 of the
-            // loaded list. A shorter list throws on indexing.
-            for (int cnt = 0; cnt < 12; cnt++)
-            {
-                // Only the No column is filled here, with numbers 1 to 12. The settings columns
-                // are filled in updateDisplay.
-                dataGridViewDataSet.Rows.Add(new object[] { (cnt + 1).ToString() });
-            }
-
             // コンボボックスにキー名を展開
             UICommon.DgvCmbColumnSet(columnDispMode, GALVORIOCommonSet.CD002);
             UICommon.DgvCmbColumnSet(ColumnLedColor, GALVORIOCommonSet.CD005);
@@ -84,6 +77,16 @@ namespace LanreVel
             UICommon.DgvCmbColumnSet(ColumnAbsenceAlert, GALVORIOCommonSet.CD104);
             UICommon.DgvCmbColumnSet(ColumnCallAlertBeep, beepDataset);
             UICommon.DgvCmbColumnSet(ColumnAbsenceBeep, beepDataset);
+
+            // Mono: 行はコンボボックス列のリスト設定後に追加する（設定前の行のセルにはリストが渡らない）
+            // The row count must agree with updateDisplay, which reads entries 0 to 11 of the
+            // loaded list. A shorter list throws on indexing.
+            for (int cnt = 0; cnt < 12; cnt++)
+            {
+                // Only the No column is filled here, with numbers 1 to 12. The settings columns
+                // are filled in updateDisplay.
+                dataGridViewDataSet.Rows.Add(new object[] { (cnt + 1).ToString() });
+            }
 
             dataGridViewDataSet.DefaultCellStyle.SelectionBackColor = UICommon.DGV_CURSOR_COLOR;
         }
@@ -202,7 +205,7 @@ namespace LanreVel
             }
             // Each change is saved at once, one item per call, with the grid row index as the
             // entry number.
-            if (((DataGridView)sender).CurrentCell.OwningColumn.CellType.ToString().Equals("System.Windows.Forms.DataGridViewComboBoxCell"))
+            if (dataGridViewDataSet.Columns[e.ColumnIndex].CellType.ToString().Equals("System.Windows.Forms.DataGridViewComboBoxCell"))
             {
                 IncomActionDao dao = new IncomActionDao();
                 dao.SetItemData(e.RowIndex, DataIdToDao[(ListDataItem)e.ColumnIndex], dataGridViewDataSet[e.ColumnIndex, e.RowIndex].Value);
