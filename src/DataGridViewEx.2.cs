@@ -286,6 +286,8 @@ namespace LanreVel
                 cb.KeyPress += new KeyPressEventHandler(OnExKeyPressCombo);
                 // Kept so OnExCellEndEdit can close the editor once and then drop the reference.
                 dataGridViewComboBox = (DataGridViewComboBoxEditingControl)e.Control;
+                // Mono: リストを連結したコンボボックスは現在値を選ばずに開くため、現在値を選ぶ
+                if (CurrentCell.Value != null) cb.SelectedValue = CurrentCell.Value;
             }
         }
         protected void OnExKeyPressCombo(object sender, KeyPressEventArgs e)

@@ -28,7 +28,8 @@ namespace LanreVel
             SelectionMode = DataGridViewSelectionMode.CellSelect;
             RowsDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
             ScrollBars = ScrollBars.Vertical;
-            AutoSize = true;
+            // Mono: 自動サイズはDock=Fillと描画毎にサイズを取り合い、再描画が止まらず縦スクロールバーも出ないため使わない
+            AutoSize = false;
             Dock = DockStyle.Fill;
 
             this.CellPainting += new DataGridViewCellPaintingEventHandler(OnExCellPainting);

@@ -573,9 +573,8 @@ namespace LanreVel
 
         /// <summary>
         /// Numbers only the rows whose ID kind falls in the same group as the start row. Other rows
-        /// are left as they are, and the counter does not advance for them. idSbt is indexed by row
-        /// number. The memory slot is row minus startDataRow, so a list that starts later in memory
-        /// can still use absolute row numbers.
+        /// are left as they are, and the counter does not advance for them. Rows are absolute row
+        /// numbers; the memory slot and the idSbt entry are row minus startDataRow.
         /// </summary>
         internal void SetAutoTagData(TagID tagId, TagAutoConvFormat tagConvData, int startRowIndex, List<byte> idSbt, int startDataRow = 0)
         {
@@ -600,7 +599,7 @@ namespace LanreVel
             ushort tagAddress = getTagAddress(tagId);
 
             ulong setNum = tagConvData.StartNum;
-            byte startIdSbt = idSbt[startRowIndex];
+            byte startIdSbt = idSbt[startRowIndex - startDataRow];
             // If the start row's code is not in the table, the method writes nothing.
             if (convIdSbt.ContainsKey(startIdSbt) == false)
             {
@@ -608,12 +607,12 @@ namespace LanreVel
             }
             IdSbt dataGroup = convIdSbt[startIdSbt];
 
-            for (int i = startRowIndex; i < tagNum; i++)
+            for (int i = startRowIndex; i < tagNum + startDataRow; i++)
             {
                 int tagMemPos = dm.GetListMemoryPosition(i - startDataRow, TagDataDao.DATA_SIZE);
                 MemoryMapTableData sData = new MemoryMapTableData(MemoryMapTable.ConvType.String, tagAddress + tagMemPos, TagDataDao.DATA_SIZE);
 
-                byte curIdSbt = idSbt[i];
+                byte curIdSbt = idSbt[i - startDataRow];
                 // Codes missing from the table are skipped, just like rows of another group.
                 if ((convIdSbt.ContainsKey(curIdSbt) != false) && (convIdSbt[curIdSbt] == dataGroup))
                 {
