@@ -210,6 +210,18 @@ namespace LanreVel
         //-------------------------------------------
         // COMBO：文字色バック表示対応
         //-------------------------------------------
+        // Mono: 表示前の狭い幅でカレントセルを設定すると横にスクロールしたまま戻らず項目列が隠れるため、項目列を経由して戻す
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            Point cell = CurrentCellAddress;
+            if (HorizontalScrollingOffset != 0 && cell.Y >= 0)
+            {
+                CurrentCell = this[0, cell.Y];
+                CurrentCell = this[cell.X, cell.Y];
+            }
+        }
+
         protected override void OnMouseDown(MouseEventArgs e)
         {
             Point p = (this).PointToClient(Cursor.Position);

@@ -115,11 +115,15 @@ namespace LanreVel.Tests
         {
             string picked = null, shown = null;
             bool changed = false;
+            int scrolled = -1;
             ProgramHost.Run(main =>
             {
                 string name = (string)typeof(GALVORIOResources).GetProperty(root, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
                 byte[] before = (byte[])DataManagerUtil.GetDataManager().BinaryData.Clone();
-                picked = pick(tree(main, name, child).DgvDataSet, 1, row);
+                DataGridView grid = tree(main, name, child).DgvDataSet;
+                picked = pick(grid, 1, row);
+                // The item column stays in view.
+                scrolled = grid.HorizontalScrollingOffset;
                 changed = !before.SequenceEqual(DataManagerUtil.GetDataManager().BinaryData);
                 // Every form is rebuilt from the memory image, as after Open.
                 main.Initialize();
@@ -127,6 +131,7 @@ namespace LanreVel.Tests
             });
             Assert.True(changed);
             Assert.Equal(picked, shown);
+            Assert.Equal(0, scrolled);
         }
 
         [Fact]
