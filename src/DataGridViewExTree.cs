@@ -207,9 +207,6 @@ namespace LanreVel
 
         }
 
-        //-------------------------------------------
-        // COMBO：文字色バック表示対応
-        //-------------------------------------------
         // Mono: 表示前の狭い幅でカレントセルを設定すると横にスクロールしたまま戻らず項目列が隠れるため、項目列を経由して戻す
         protected override void OnSizeChanged(EventArgs e)
         {
@@ -222,6 +219,9 @@ namespace LanreVel
             }
         }
 
+        //-------------------------------------------
+        // COMBO：文字色バック表示対応
+        //-------------------------------------------
         protected override void OnMouseDown(MouseEventArgs e)
         {
             Point p = (this).PointToClient(Cursor.Position);

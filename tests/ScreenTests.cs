@@ -84,14 +84,13 @@ namespace LanreVel.Tests
             timer.Start();
         }
 
+        /// <summary>Selects cells of one row, Edit > Copy, then makes another cell current and Edit > Paste.</summary>
         private static void copyAndPaste(MainFrame main, DataGridView grid, int fromRow, int firstCol, int lastCol, int toCol, int toRow)
         {
-            grid.ClearSelection();
-            grid.CurrentCell = grid[lastCol, fromRow];
+            click(grid, lastCol, fromRow);
             for (int c = firstCol; c <= lastCol; c++) grid[c, fromRow].Selected = true;
             ProgramHost.Field<ToolStripMenuItem>(main, "toolStripMenuItemCopy").PerformClick();
-            grid.ClearSelection();
-            grid.CurrentCell = grid[toCol, toRow];
+            click(grid, toCol, toRow);
             ProgramHost.Field<ToolStripMenuItem>(main, "toolStripMenuItemPast").PerformClick();
         }
 
