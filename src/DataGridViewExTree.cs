@@ -28,7 +28,8 @@ namespace LanreVel
             SelectionMode = DataGridViewSelectionMode.CellSelect;
             RowsDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
             ScrollBars = ScrollBars.Vertical;
-            AutoSize = true;
+            // Mono: 自動サイズはDock=Fillと描画毎にサイズを取り合い、再描画が止まらず縦スクロールバーも出ないため使わない
+            AutoSize = false;
             Dock = DockStyle.Fill;
 
             this.CellPainting += new DataGridViewCellPaintingEventHandler(OnExCellPainting);
@@ -204,6 +205,18 @@ namespace LanreVel
             //----------------------------------
             e.Handled = true;
 
+        }
+
+        // Mono: 表示前の狭い幅でカレントセルを設定すると横にスクロールしたまま戻らず項目列が隠れるため、項目列を経由して戻す
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            Point cell = CurrentCellAddress;
+            if (HorizontalScrollingOffset != 0 && cell.Y >= 0)
+            {
+                CurrentCell = this[0, cell.Y];
+                CurrentCell = this[cell.X, cell.Y];
+            }
         }
 
         //-------------------------------------------
