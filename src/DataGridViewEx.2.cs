@@ -307,39 +307,6 @@ namespace LanreVel
             base.OnCellValueChanged(e);
         }
 
-        // Mono: コンボボックスセルのキーを表示文字列で表示する（コピーも表示文字列になる）
-        protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
-        {
-            DataGridViewComboBoxCell combo = (e.RowIndex < 0 || e.ColumnIndex < 0 || e.Value == null) ? null : this[e.ColumnIndex, e.RowIndex] as DataGridViewComboBoxCell;
-            if (combo != null)
-            {
-                foreach (object item in combo.Items)
-                {
-                    if (e.Value.Equals(item.GetType().GetProperty("Key")?.GetValue(item, null)))
-                    {
-                        e.Value = item.GetType().GetProperty("Value").GetValue(item, null);
-                        e.FormattingApplied = true;
-                        break;
-                    }
-                }
-            }
-            base.OnCellFormatting(e);
-        }
-
-        // Mono: コンボボックスの表示文字列はキーに変換されず編集確定が失敗するため、選択項目のキーを設定して編集を終える
-        protected override void OnDataError(bool displayErrorDialogIfNoHandler, DataGridViewDataErrorEventArgs e)
-        {
-            DataGridViewComboBoxEditingControl combo = EditingControl as DataGridViewComboBoxEditingControl;
-            if (combo != null && combo.SelectedValue != null && e.Context == DataGridViewDataErrorContexts.Commit)
-            {
-                object key = combo.SelectedValue;
-                CancelEdit();
-                this[e.ColumnIndex, e.RowIndex].Value = key;
-                return;
-            }
-            base.OnDataError(displayErrorDialogIfNoHandler, e);
-        }
-
         //■[Combo]キーを押した時
         //--------------------------------------------
         protected void OnExEditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
@@ -360,8 +327,6 @@ namespace LanreVel
                     cb.SelectedValue = CurrentCell.Value;
                 // Kept so OnExCellEndEdit can close the editor once and then drop the reference.
                 dataGridViewComboBox = (DataGridViewComboBoxEditingControl)e.Control;
-                // Mono: リストを連結したコンボボックスは現在値を選ばずに開くため、現在値を選ぶ
-                if (CurrentCell.Value != null) cb.SelectedValue = CurrentCell.Value;
             }
         }
         protected void OnExKeyPressCombo(object sender, KeyPressEventArgs e)

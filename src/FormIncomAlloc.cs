@@ -53,8 +53,6 @@ namespace LanreVel
             DgvDataSet = dataGridViewDataSet;
 
             DgvDataSet = dataGridViewDataSet;
-            // No列には貼り付けない（他のリストと同様）
-            dataGridViewDataSet.CheckMethodPast = delegate (int colIndex, int rowIndex, ref string setData) { return colIndex != (int)ListDataItem.ID; };
 
             // The first numbers line up with ListDataItem: LedColor is 2, CallAlertAction is 4 and
             // AbsenceMode is 7. They must move if columns are reordered.
@@ -65,6 +63,15 @@ namespace LanreVel
             // Stays true until Load has filled the grid, so cell writes during setup are not saved
             // back through CellValueChanged.
             Initializing = true;
+            // The row count must agree with updateDisplay, which reads entries 0 to 11 of the
+            // loaded list. A shorter list throws on indexing.
+            for (int cnt = 0; cnt < 12; cnt++)
+            {
+                // Only the No column is filled here, with numbers 1 to 12. The settings columns
+                // are filled in updateDisplay.
+                dataGridViewDataSet.Rows.Add(new object[] { (cnt + 1).ToString() });
+            }
+
             // コンボボックスにキー名を展開
             UICommon.DgvCmbColumnSet(columnDispMode, GALVORIOCommonSet.CD002);
             UICommon.DgvCmbColumnSet(ColumnLedColor, GALVORIOCommonSet.CD005);
@@ -77,16 +84,6 @@ namespace LanreVel
             UICommon.DgvCmbColumnSet(ColumnAbsenceAlert, GALVORIOCommonSet.CD104);
             UICommon.DgvCmbColumnSet(ColumnCallAlertBeep, beepDataset);
             UICommon.DgvCmbColumnSet(ColumnAbsenceBeep, beepDataset);
-
-            // Mono: 行はコンボボックス列のリスト設定後に追加する（設定前の行のセルにはリストが渡らない）
-            // The row count must agree with updateDisplay, which reads entries 0 to 11 of the
-            // loaded list. A shorter list throws on indexing.
-            for (int cnt = 0; cnt < 12; cnt++)
-            {
-                // Only the No column is filled here, with numbers 1 to 12. The settings columns
-                // are filled in updateDisplay.
-                dataGridViewDataSet.Rows.Add(new object[] { (cnt + 1).ToString() });
-            }
 
             dataGridViewDataSet.DefaultCellStyle.SelectionBackColor = UICommon.DGV_CURSOR_COLOR;
         }

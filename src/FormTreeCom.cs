@@ -107,13 +107,6 @@ namespace LanreVel
             // 基底クラスに対象のDataGridViewを設定
             DgvDataSet = this.dataGridViewDataSet;
 
-            // Mono: 列のリストは行追加前に設定する（行追加後の設定は既存行のセルに渡らない）
-            // 設定値COL用のコンボボックスを設定する
-            this.columnData.DisplayMember = "Value";
-            this.columnData.ValueMember = "Key";
-            // Rows without their own cell below use this list.
-            this.columnData.DataSource = new System.Windows.Forms.BindingSource(GALVORIOCommonSet.CD002, null);
-
             // ツリー表示項目リストをDataGridViewに設定
             this.dataGridViewDataSet.Rows.Add(GALVORIOResources.MenuCom);
             for (int i = 0; i < GALVORIOComSet._LabelComDispData.Count; i++)
@@ -125,6 +118,12 @@ namespace LanreVel
             this.dataGridViewDataSet.Rows[0].ReadOnly = true;                   // ツリー最上位ノードの行もセルを編集不可
             this.dataGridViewDataSet[0, 0].Style.BackColor = DataGridViewExTree.DGV_TITLE_DISABLE_BAKCOLOR;     // 見出し項目の背景色を変更
             this.dataGridViewDataSet.CurrentCell = this.dataGridViewDataSet[1, 1];          // 通信モードの項目を選択
+
+            // 設定値COL用のコンボボックスを設定する
+            this.columnData.DisplayMember = "Value";
+            this.columnData.ValueMember = "Key";
+            // Rows without their own cell below use this list.
+            this.columnData.DataSource = new System.Windows.Forms.BindingSource(GALVORIOCommonSet.CD002, null);
 
             // 各行に応じてコンボボックスの初動作を作成する(デザイナに登録した固定値以外の場合)
             DataGridViewComboBoxCell tmpCd102 = UICommon.DgvCmbCellGet(GALVORIOComSet.CD102);

@@ -91,13 +91,6 @@ namespace LanreVel
             }
             DgvDataSet = dataGridViewDataSet;
 
-            // Mono: 列のリストは行追加前に設定する（行追加後の設定は既存行のセルに渡らない）
-            this.columnData.DisplayMember = "Value";
-            this.columnData.ValueMember   = "Key";
-            // Rows 2 to 7 keep this column-wide choice list. Rows 8 to 11 get their own cells
-            // below.
-            this.columnData.DataSource    = new BindingSource(GALVORIOCommonSet.CD002, null);
-
             dataGridViewDataSet.Rows.Add(GALVORIOResources.MenuDigital);
             dataGridViewDataSet.Rows.Add(string.Format(GALVORIOResources.TreeTitleAlarmFormat, GALVORIOResources.TreeTitleRemote));
             // Two title rows plus these labels give rows 0 to 11, and the cell assignments below
@@ -116,6 +109,12 @@ namespace LanreVel
 
             // Starts on the first editable cell rather than on a read-only title.
             dataGridViewDataSet.CurrentCell = dataGridViewDataSet[1, 2];
+
+            this.columnData.DisplayMember = "Value";
+            this.columnData.ValueMember   = "Key";
+            // Rows 2 to 7 keep this column-wide choice list. Rows 8 to 11 get their own cells
+            // below.
+            this.columnData.DataSource    = new BindingSource(GALVORIOCommonSet.CD002, null);
 
             DataGridViewComboBoxCell dgvCmbCD111     = UICommon.DgvCmbCellGet(GALVORIODigitalSet.CD111);
             DataGridViewComboBoxCell dgvCmbCD914     = UICommon.DgvCmbCellGet(GALVORIOCommonSet.DgvCmbCD914Get());

@@ -51,16 +51,6 @@ namespace LanreVel
 
             this.DgvDataSet = this.dataGridViewDataSet;
 
-            // Mono: 列のリストは行追加前に設定する（行追加後の設定は既存行のセルに渡らない）
-            // ComboBoxで使用するキーと値の設定
-            this.columnData.DisplayMember = "Value";
-            // Combo cells then hold the Key, and that is the value CellValueChanged writes to the
-            // device data.
-            this.columnData.ValueMember = "Key";
-
-            // データソースを設定
-            this.columnData.DataSource = new BindingSource(GALVORIOCommonSet.CD002, null);
-
             this.dataGridViewDataSet.Rows.Add(GALVORIOResources.MenuScan);
             for (int i = 0; i < GALVORIOScanSet._LabelDispData.Count; i++)
             {
@@ -72,6 +62,15 @@ namespace LanreVel
 
             // Starts the selection on the first editable cell rather than the read-only title row.
             this.dataGridViewDataSet.CurrentCell = this.dataGridViewDataSet[1, 1];
+
+            // ComboBoxで使用するキーと値の設定
+            this.columnData.DisplayMember = "Value";
+            // Combo cells then hold the Key, and that is the value CellValueChanged writes to the
+            // device data.
+            this.columnData.ValueMember = "Key";
+
+            // データソースを設定
+            this.columnData.DataSource = new BindingSource(GALVORIOCommonSet.CD002, null);
 
             // 変更モードセルに備え付けのコンボボックス設定
             cmbModeCell = UICommon.DgvCmbCellGet(GALVORIOScanSet.CD301);

@@ -238,46 +238,19 @@ namespace LanreVel.Tests
         }
 
         [Fact]
-        public void PasteOfAWholeIncomingActionRowKeepsItsNumber()
+        public void PasteOfAnIncomingActionRowSavesEveryColumn()
         {
-            string no = null;
             IncomAction row = null;
             ProgramHost.Run(main =>
             {
                 DataGridView grid = list(main, MainFrame.TabControlListItem.IncomAlloc).DgvDataSet;
                 pick(grid, 2, 1);
                 pick(grid, 9, 1);
-                copyAndPaste(main, grid, 1, 0, 9, 0, 3);
-                no = (string)grid[0, 3].Value;
+                copyAndPaste(main, grid, 1, 1, 9, 1, 3);
                 row = new IncomActionDao().GetIncomActionListData()[3];
             });
-            Assert.Equal("4", no);
             Assert.NotEqual(0, Convert.ToInt32(row.LedColor));
             Assert.NotEqual(0, Convert.ToInt32(row.AbsenceBeep));
-        }
-
-        [Fact]
-        public void PasteRefusesLockedCellsAndCallModesOutsideTheList()
-        {
-            object own = null, refused = null, accepted = null;
-            ProgramHost.Run(main =>
-            {
-                DataGridView grid = list(main, MainFrame.TabControlListItem.IDSetDigital).DgvDataSet;
-                Clipboard.SetText(YCEIDSet.CD037[(byte)YCEIDSet.CD037Code.Group]);
-                click(grid, 2, 0);
-                ProgramHost.Field<ToolStripMenuItem>(main, "toolStripMenuItemPast").PerformClick();
-                own = grid[2, 0].Value;
-                Clipboard.SetText(YCEIDSet.CD037[(byte)YCEIDSet.CD037Code.All]);
-                click(grid, 2, 2);
-                ProgramHost.Field<ToolStripMenuItem>(main, "toolStripMenuItemPast").PerformClick();
-                refused = grid[2, 2].Value;
-                Clipboard.SetText(YCEIDSet.CD037[(byte)YCEIDSet.CD037Code.Group]);
-                ProgramHost.Field<ToolStripMenuItem>(main, "toolStripMenuItemPast").PerformClick();
-                accepted = grid[2, 2].Value;
-            });
-            Assert.Equal((byte)YCEIDSet.CD037Code.OwnIndividual, own);
-            Assert.Equal((byte)YCEIDSet.CD037Code.Individual, refused);
-            Assert.Equal((byte)YCEIDSet.CD037Code.Group, accepted);
         }
 
         [Fact]
