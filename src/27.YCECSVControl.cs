@@ -32,7 +32,7 @@ namespace LanreVel
             fileNameDiaog.Filter = GALVORIOResources.CSVFileFilter;
 
             // 初期設定値があれば設定
-            string saveDir = (string)GALVORIOUtility.GetRegistoryData(GALVORIOUtility.RegistoryDataType.SavePathData);
+            string saveDir = (string)GALVORIOUtility.GetRegistoryData(GALVORIOUtility.RegistoryDataType.SavePathPrintToFile);
             if (false == String.IsNullOrEmpty(saveDir))
             {
                 fileNameDiaog.InitialDirectory = saveDir;
@@ -60,7 +60,7 @@ namespace LanreVel
             string SaveDir = Path.GetDirectoryName(retFileName);
 
             // レジストリ保存
-            GALVORIOUtility.SetRegistoryData(GALVORIOUtility.RegistoryDataType.SavePathIDData, SaveDir);
+            GALVORIOUtility.SetRegistoryData(GALVORIOUtility.RegistoryDataType.SavePathPrintToFile, SaveDir);
 
             return true;
         }

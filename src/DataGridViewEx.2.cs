@@ -133,6 +133,15 @@ namespace LanreVel
 
         }
 
+        //■編集前の値(Mono対応)
+        // Mono は現在のセルのクリックで EditMode によらず編集を始め、ExEditCellSet が編集前の値を取れない
+        // (取り消しで古い値に戻せない)ため、編集の始まりで取る。
+        protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
+        {
+            if (CurrentCell is DataGridViewTextBoxCell) UpdateData = CurrentCell.FormattedValue.ToString();
+            base.OnCellBeginEdit(e);
+        }
+
         //■セルの置き換え(Mono対応)
         // Mono の grid[c, r] = cell は置き換えずに挿入するため、右へ押し出された元のセルを外す。
         // 元のセルが現在のセルなら、.NET と同じく新しいセルを現在のセルにしてから外す。

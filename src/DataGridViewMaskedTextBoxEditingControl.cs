@@ -62,6 +62,9 @@ namespace LanreVel
 
         public void PrepareEditingControlForEdit(bool selectAll)
         {
+            // Mono の表は編集コントロールにフォーカスを移さない(TextBox のものは自分で取る)。取らないと Enter が
+            // 表の ProcessDialogKey に届かず、編集が終わらない。
+            this.Focus();
             if (selectAll) { this.SelectAll(); }
         }
 

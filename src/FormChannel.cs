@@ -116,6 +116,7 @@ namespace LanreVel
         /// </summary>
         private void FormChannel_Load(object sender, EventArgs e)
         {
+            Initializing = true;
             updateDisplay();
             dataGridViewDataSet.InitRowSelectColor();
 

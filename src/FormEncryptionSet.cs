@@ -37,6 +37,7 @@ namespace LanreVel
 
         private void FormEncryptionSet_Load(object sender, EventArgs e)
         {
+            Initializing = true;
             updateDisplay();
             dataGridViewDataSet.InitRowSelectColor();
 

@@ -60,6 +60,7 @@ namespace LanreVel
         /// </summary>
         private void FormIDSetAnalog_Load(object sender, EventArgs e)
         {
+            Initializing = true;
             updateDisplay();
             dataGridViewDataSet.InitRowSelectColor();
             Initializing = false;

@@ -69,6 +69,7 @@ namespace LanreVel {
         /// </summary>
         private void FormIDSetDigital_Load(object sender, EventArgs e) {
 
+            Initializing = true;
             updateDisplay();
             dataGridViewDataSet.InitRowSelectColor();
 

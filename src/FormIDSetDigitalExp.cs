@@ -87,6 +87,7 @@ namespace LanreVel
             // CSVからはデータセット後にLoadが実行される
             // Loadを実行してからデータセットすると編集中データが上書きされるので注意
 
+            this.Initializing = true;
             this.updateDisplay();
             this.dataGridViewDataSet.InitRowSelectColor();
 

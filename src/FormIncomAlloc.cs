@@ -98,6 +98,7 @@ namespace LanreVel
         /// <param name="e"></param>
         private void FormIncomAlloc_Load(object sender, EventArgs e)
         {
+            Initializing = true;
             updateDisplay();
             dataGridViewDataSet.InitRowSelectColor();
             Initializing = false;

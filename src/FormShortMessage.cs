@@ -52,6 +52,7 @@ namespace LanreVel
 
 		private void FormShortMessage_Load(object sender, EventArgs e)
 		{
+			Initializing = true;
 			updateDisplay();
             dataGridViewDataSet.InitRowSelectColor();
 			Initializing = false;

@@ -240,7 +240,10 @@ namespace LanreVel
             foreach (var item in _createForm.Keys)
             {
                 // Every cached tree and list form is disposed so all of them are rebuilt from the
-                // data now in memory after new, open or read.
+                // data now in memory after new, open or read. A cell still in edit ends its edit on
+                // dispose, so the write-back is off first and the old value stays out of the new data.
+                if (_createForm[item] is ListFormBase listForm) listForm.Initializing = true;
+                if (_createForm[item] is TreeFormBase treeForm) treeForm.Initializing = true;
                 panelStartB.Controls.Remove(_createForm[item]);
                 _createForm[item].Dispose();
             }

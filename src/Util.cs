@@ -97,7 +97,12 @@ namespace LanreVel
         {
             // The base call comes first so the shared editing control is set up before the mask
             // settings are applied.
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            // Mono: DataGridViewTextBoxCell の初期化は表の編集コントロール(EditType のマスク付き)を破棄して
+            // 自前の TextBox に替え、マスクが効かなくなる。Mono の DataGridViewCell の初期化は確認だけなので呼ばない。
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            }
 
             // フォーマットした値
             DataGridViewMaskedTextBoxEditingControl ctl = this.DataGridView.EditingControl as DataGridViewMaskedTextBoxEditingControl;
@@ -160,9 +165,19 @@ namespace LanreVel
         {
             get
             {
-                // Any value type is accepted, so values are not converted to string on commit.
+                // Any value type is accepted; a committed edit is the typed text (ParseFormattedValue).
                 return typeof(System.Object);
             }
+        }
+
+        // ------------------------------------------------------------
+        // 編集した値をセルの値にする。
+        // ------------------------------------------------------------
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+        {
+            // Mono: 既定の処理は今の値の型(byte など)へ変換し、範囲外の数(300 など)では失敗して確定できないため、
+            // .NET の ValueType(Object)と同じく入力した文字のまま値にし、範囲はページのチェックに任せる
+            return formattedValue;
         }
 
         // ------------------------------------------------------------

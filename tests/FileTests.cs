@@ -161,6 +161,43 @@ namespace LanreVel.Tests
         }
 
         [Fact]
+        public void ListTabFirstShownAfterPrintToFileChangesNoData()
+        {
+            string path = Path.Combine(dir, "before-tab.csv");
+            File.Delete(path);
+            ProgramHost.Run(main =>
+            {
+                Menu(main, "toolStripMenuItemPrintToFile_Click", FileName(path));
+                byte[] before = (byte[])DataManagerUtil.GetDataManager().BinaryData.Clone();
+                TabControl tabs = ProgramHost.Field<TabControl>(main, "tabControlList");
+                foreach (TabPage page in tabs.TabPages)
+                {
+                    tabs.SelectedTab = page;
+                    Application.DoEvents();
+                }
+                Assert.Equal(before, DataManagerUtil.GetDataManager().BinaryData);
+            });
+        }
+
+        [Fact]
+        public void NewGivesTheDefaultDataWhileACellIsInEdit()
+        {
+            ProgramHost.Run(main =>
+            {
+                Menu(main, "toolStripMenuItemNew_Click");
+                byte[] blank = (byte[])DataManagerUtil.GetDataManager().BinaryData.Clone();
+                TabControl tabs = ProgramHost.Field<TabControl>(main, "tabControlList");
+                DataGridView grid = tabs.SelectedTab.Controls.OfType<FormChannel>().Single().DgvDataSet;
+                grid.Focus();
+                grid.CurrentCell = grid[(int)FormChannel.ListDataItem.Name, 0];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "TYPED222";
+                Menu(main, "toolStripMenuItemNew_Click");
+                Assert.Equal(blank, DataManagerUtil.GetDataManager().BinaryData);
+            });
+        }
+
+        [Fact]
         public void ExitAsksBeforeLosingEditedData()
         {
             List<string> seen = null;

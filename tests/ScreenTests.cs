@@ -327,6 +327,47 @@ namespace LanreVel.Tests
         }
 
         [Fact]
+        public void OutOfRangeNumberInATreeCellShowsTheRangeMessageAndKeepsTheData()
+        {
+            string message = null;
+            bool editing = true, unchanged = false;
+            ProgramHost.Run(main =>
+            {
+                DataGridView grid = tree(main, GALVORIOResources.MenuEmergency, 0).DgvDataSet;
+                // 緊急送信時間(0-255): a click on the cell opens its editor, as the mouse does.
+                System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(1, 12, true);
+                Action clickCell = () => typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0) });
+                clickCell();
+                grid.EditingControl.Text = "030";
+                grid.EndEdit();
+                byte[] before = (byte[])DataManagerUtil.GetDataManager().BinaryData.Clone();
+                // The cell is current now; 300 is typed, then another cell is clicked.
+                clickCell();
+                grid.EditingControl.Text = "300";
+                onDialog(box => message = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box));
+                grid.CurrentCell = grid[1, 13];
+                editing = grid.IsCurrentCellInEditMode;
+                unchanged = before.SequenceEqual(DataManagerUtil.GetDataManager().BinaryData);
+            });
+            Assert.Equal(GALVORIOResources.EI001, message);
+            Assert.False(editing);
+            Assert.True(unchanged);
+        }
+
+        [Fact]
+        public void PasswordCellTakesOnlyTheDigitsOfItsMask()
+        {
+            object stored = null;
+            ProgramHost.Run(main =>
+            {
+                type(tree(main, GALVORIOResources.MenuPassword, -1).DgvDataSet, 1, 7, "9a8b7c6d5e4f");
+                stored = new UserSetDao().GetItemData(UserSetDao.DaoItemId.RemotePassword);
+            });
+            Assert.Equal("987654FF", Convert.ToString(stored));   // BCD, FF past the digits
+        }
+
+        [Fact]
         public void ViewMenuHidesAndShowsToolbarAndStatusBar()
         {
             bool[] states = null;
