@@ -134,8 +134,8 @@ namespace LanreVel
         }
 
         //■編集前の値(Mono対応)
-        // Mono は現在のセルのクリックで EditMode によらず編集を始め、ExEditCellSet が編集前の値を取れない
-        // (取り消しで古い値に戻せない)ため、編集の始まりで取る。
+        // 取り消しで戻す編集前の文字は、どこから始まった編集でも始まりで取る。Mono は現在のセルのクリックで
+        // EditMode によらず自分で編集を始め、ExEditCellSet を通らないため。
         protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
         {
             if (CurrentCell is DataGridViewTextBoxCell) UpdateData = CurrentCell.FormattedValue.ToString();
@@ -491,11 +491,7 @@ namespace LanreVel
                     // choices.
                     SendKeys.Send("{F4}");
                 }
-
-                if (CurrentCell is DataGridViewTextBoxCell)
-                {
-                    UpdateData = CurrentCell.FormattedValue.ToString();
-                }
+                // The text before the edit (UpdateData) is taken in OnCellBeginEdit.
             }
         }
 

@@ -96,9 +96,9 @@ namespace LanreVel
         public override void InitializeEditingControl(int rowIndex, Object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
             // The base call comes first so the shared editing control is set up before the mask
-            // settings are applied.
-            // Mono: DataGridViewTextBoxCell の初期化は表の編集コントロール(EditType のマスク付き)を破棄して
-            // 自前の TextBox に替え、マスクが効かなくなる。Mono の DataGridViewCell の初期化は確認だけなので呼ばない。
+            // settings are applied. Mono: DataGridViewTextBoxCell の初期化は表の編集コントロール(EditType の
+            // マスク付き)を破棄して自前の TextBox に替え、マスクが効かなくなる。Mono の DataGridViewCell の
+            // 初期化は確認だけなので、Mono では呼ばない。
             if (Type.GetType("Mono.Runtime") == null)
             {
                 base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
