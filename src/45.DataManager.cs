@@ -321,7 +321,7 @@ namespace LanreVel
             if (index != 0)
             {
                 // ビット位置が0以外はそのまま出力
-                valdata = (byte)(valdata >> index);
+                valdata = (byte)(valdata >> (index % 8));
             }
             return valdata;
         }
@@ -701,7 +701,7 @@ namespace LanreVel
             this._BinaryData[pos] &= (byte)~mask;
 
             // 挿入するデータを作る
-            int insertData = value << index;
+            int insertData = value << (index % 8);
             // Bits of value beyond the field width are dropped by the mask.
             insertData &= (byte)mask;
 
@@ -801,11 +801,15 @@ namespace LanreVel
             }
 
             string fileName = GALVORIOFileControl.GetSaveFileName(oyaForm);
-            // An empty name means the save dialog was cancelled. Even then this returns true, so
-            // the caller goes on.
+            // An empty name means the save dialog was cancelled. Then this returns false, so
+            // the caller stops.
             if (false == fileName.Equals(string.Empty))
             {
                 GALVORIOFileControl.SaveFile(fileName);
+            }
+            else
+            {
+                return false;
             }
             return true;
         }
