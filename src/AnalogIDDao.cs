@@ -72,9 +72,9 @@ namespace LanreVel
             for (int index = 0; index < DATA_NUM; index++)
             {
                 AnalogID data = GetAnalogIDData(index);
-                // Matches the first record that has UsedFlg set, or CallMode clear, or AllMode
-                // set. A record whose flags are all zero has CallMode clear, so it also matches.
-                if (data.UsedFlg || !data.CallMode || data.AllMode)
+                // Matches the first group record in use: UsedFlg clear (a set flag marks the
+                // record unused), CallMode set and AllMode clear.
+                if (!data.UsedFlg && data.CallMode && !data.AllMode)
                 {
                     grpID = index;
                     return true;
