@@ -200,6 +200,10 @@ namespace LanreVel
 					case DaoItemId.Save:
 						chData.Save = (bool)datam.GetData(mmtData);
 						break;
+					// SkyCh
+					case DaoItemId.SkyCh:
+						chData.SkyCh = (bool)datam.GetData(mmtData);
+						break;
 					// DataCH
 					case DaoItemId.DataCh:
 						chData.DataCh = (bool)datam.GetData(mmtData);
