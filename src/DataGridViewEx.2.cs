@@ -799,7 +799,12 @@ namespace LanreVel
         {
             System.Console.WriteLine("toolStripMenuItemCopy_Click");
             // Copies the selected cells in the formats GetClipboardContent produces.
-            Clipboard.SetDataObject(GetClipboardContent());
+            DataObject content = GetClipboardContent();
+            if (content == null)
+            {
+                return;
+            }
+            Clipboard.SetDataObject(content);
         }
 
         private void toolStripMenuItemPast_Click(object sender, System.EventArgs e)
