@@ -68,7 +68,7 @@ namespace LanreVel
         private void TreeDgvKeyCellControl(KeyEventArgs e)
         {
             // Column 0 moves freely; other columns are limited to data rows.
-            if (CurrentCell.ColumnIndex == 0) return;
+            if (CurrentCell == null || CurrentCell.ColumnIndex == 0) return;
 
             Keys keyCode = e.KeyCode;
             int rowIndex = CurrentCell.RowIndex;
