@@ -642,6 +642,7 @@ namespace LanreVel {
 				this.backgroundWorkerAdjControl.RunWorkerAsync();
 				this._adjStart = false;
 				this.buttonbuttonAdjControlCancel.Enabled = false;
+				this.DialogResult = DialogResult.None;
 				return;
 			}
 			this.Close();
@@ -704,6 +705,9 @@ namespace LanreVel {
 				//----------------------------------------------------------------------
 				// 調整モードでない場合は読み込まない
 				//----------------------------------------------------------------------
+				return;
+			}
+			if (this.backgroundWorkerAdjControl.IsBusy) {
 				return;
 			}
 			this._adjSerial = AdjSerialItem.CHChg;
