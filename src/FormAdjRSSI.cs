@@ -238,6 +238,12 @@ namespace LanreVel
         /// <param name="e">イベント引数</param>
         private void buttonAdjRSSIOk_Click(object sender, EventArgs e)
         {
+            //バックグラウンド処理を実行中
+            if (this.backgroundWorkerRSSI.IsBusy)
+            {
+                return;
+            }
+
             //調整シリアル RSSI書き込み
             this._adjSerial = AdjRSSISerialItem.WriteRssi;
             //バックグラウンド処理の実行開始
@@ -286,7 +292,12 @@ namespace LanreVel
                         this.AdjSerialRSSRead(e);
                         break;
                     case AdjRSSISerialItem.WriteRssi:
-                        this.AdjSerialRSSWrite(e);
+                        var status = this.AdjSerialRSSWrite(e);
+                        if (status != SerialUtillty.SerialStatus.Success &&
+                            status != SerialUtillty.SerialStatus.Cancel)
+                        {
+                            e.Result = GALVORIOResources.Dialog00_09;
+                        }
                         break;
                 }
             }
