@@ -173,6 +173,12 @@ namespace LanreVel
 
 		private void FormAdjTxFreq_Load(object sender, EventArgs e)
 		{
+			if (AdjSerialManager == null)
+			{
+				MessageBox.Show(GALVORIOResources.Dialog00_09, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				Close();
+				return;
+			}
 			// The range is widened before the saved values are assigned below, since a Value
 			// outside Minimum..Maximum throws. Both ranges fit Int16, which DoWork relies on when
 			// it converts with Convert.ToInt16.
@@ -212,12 +218,6 @@ namespace LanreVel
 
 			startItemControl();
 			_initializing = false;
-			if (AdjSerialManager == null)
-			{
-				MessageBox.Show(GALVORIOResources.Dialog00_09, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-				Close();
-				return;
-			}
 		}
 
 		private void startItemControl()
@@ -619,8 +619,8 @@ namespace LanreVel
 		{
 			Console.WriteLine("■■timerAdjTxFreq_Tick timerAdjTxFreq　false");
 
-			backgroundWorkerTxFreqStart(AdjTxFreqSerialItem.WriteData);
 			timerAdjTxFreq.Enabled = false;
+			backgroundWorkerTxFreqStart(AdjTxFreqSerialItem.WriteData);
 			_adjSirialDisable = false;
 		}
 		#endregion
