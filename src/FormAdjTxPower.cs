@@ -315,6 +315,10 @@ namespace LanreVel
         /// </summary>
         private void timerAdjTxPower_Tick(object sender, EventArgs e)
         {
+            // A transfer is still running, so the write waits for a later tick.
+            if (this.backgroundWorkerTxPower.IsBusy)
+                return;
+
             // シリアル送信
             _adjSerial = AdjTxPowerSerialItem.WriteData;
             this.backgroundWorkerTxPower.RunWorkerAsync();
