@@ -91,7 +91,7 @@ namespace LanreVel
             _serialManager.Backgdworker = this.backgroundWorkerDataClearToRadio;
             _serialManager.ProgressMode = false;
             backgroundWorkerDataClearToRadio.WorkerReportsProgress = true;
-            backgroundWorkerDataClearToRadio.WorkerSupportsCancellation = false;
+            backgroundWorkerDataClearToRadio.WorkerSupportsCancellation = true;
 
             initDataClearToRadio();
         }
@@ -183,8 +183,13 @@ namespace LanreVel
                     return;
                 }
 
-                serialCommunicate(bw, e);
+                status = serialCommunicate(bw, e);
                 _serialManager.CloneEndCtrl(true);
+                if (status != SerialUtillty.SerialStatus.Success)
+                {
+                    e.Result = GALVORIOResources.Dialog00_09;
+                    return;
+                }
 
                 bw.ReportProgress(progressBarDataClearToRadio.Maximum);
 
