@@ -49,6 +49,7 @@ namespace LanreVel
 			List<EncryptionId> encryptionIds = encryptionIdDao.GetEncryptionIdListData();
 			int no2 = 1;
 			int no = 1;
+			int selRow = (this.EncryptionNo == 0 ? 0 : -1);
 			DataGridView dataGridViewDataSet = this.dataGridViewDataSet;
 			object[] objArray = new object[] { "OFF", "00000" };
 			dataGridViewDataSet.Rows.Add(objArray);
@@ -56,6 +57,10 @@ namespace LanreVel
 			{
 				if (!encryptionId.Code.Equals(0))
 				{
+					if (this.EncryptionNo == no)
+					{
+						selRow = no2;
+					}
 					this.dataGridViewDataSet.Rows.Add();
 					this.dataGridViewDataSet[0, no2].Value = string.Format("${0:D2}", no);
 					this.dataGridViewDataSet[1, no2].Value = encryptionId.Code.ToString("00000");
@@ -63,10 +68,10 @@ namespace LanreVel
 				}
 				no++;
 			}
-			if (this.EncryptionNo <= no)
+			if (selRow >= 0)
 			{
-				this.dataGridViewDataSet.Rows[(int)this.EncryptionNo].Selected = true;
-				this.dataGridViewDataSet.CurrentCell = this.dataGridViewDataSet[0, (int)this.EncryptionNo];
+				this.dataGridViewDataSet.Rows[selRow].Selected = true;
+				this.dataGridViewDataSet.CurrentCell = this.dataGridViewDataSet[0, selRow];
 			}
 		}
 
