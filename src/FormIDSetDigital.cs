@@ -345,9 +345,9 @@ namespace LanreVel {
             }
 
             TagAutoConvFormat convFormat = new TagAutoConvFormat();
-            dataGridViewDataSet[(int)ListDataItem.Name, target].Value.ToString();
+            Convert.ToString(dataGridViewDataSet[(int)ListDataItem.Name, target].Value);
             // The current row's name is the pattern that the generator parses.
-            convFormat.BaseFormat = dataGridViewDataSet[(int)ListDataItem.Name, target].Value.ToString();
+            convFormat.BaseFormat = Convert.ToString(dataGridViewDataSet[(int)ListDataItem.Name, target].Value);
 
             // 名称のフォーマットが不正な場合は警告を表示し終了
             if (!convFormat.GetTagFormatInfo()) {
@@ -412,9 +412,11 @@ namespace LanreVel {
         /// 種別貼り付けチェック
         /// </summary>
         private bool callModeCheck(string setData) {
-            // A non-numeric or out-of-range string, such as "300", throws here rather than
-            // returning false.
-            byte data = Convert.ToByte(setData);
+            // A non-numeric or out-of-range string, such as "300", is rejected.
+            byte data = 0;
+            if (setData != null && !byte.TryParse(setData, out data)) {
+                return false;
+            }
             if (YCEIDSet.CD031.ContainsKey(data)) {
                 return true;
             } else {
