@@ -588,8 +588,14 @@ namespace LanreVel
                     }
 
                     // The receive group is stored during the check itself, before the paste
-                    // completes. Convert.ToSByte accepts only -128 to 127.
-                    dao.SetItemData(rowIndex - 1, DigitalIDExpDao.DaoItemId.RxGroup, Convert.ToSByte(setData));
+                    // completes. Text that is not a byte value is refused.
+                    byte rxGroup;
+                    if (!byte.TryParse(setData, out rxGroup))
+                    {
+                        return false;
+                    }
+
+                    dao.SetItemData(rowIndex - 1, DigitalIDExpDao.DaoItemId.RxGroup, rxGroup);
                     break;
                 case (int)ListDataItem.CallMode:
                     // Only codes in CD031 are accepted as a call type.
@@ -630,8 +636,13 @@ namespace LanreVel
         /// <returns>true：正常</returns>
         private bool callModeCheck(string setData)
         {
-            // Convert.ToByte only accepts text for values 0 to 255.
-            byte calltype = Convert.ToByte(setData);
+            // Only text for values 0 to 255 is accepted.
+            byte calltype;
+            if (!byte.TryParse(setData, out calltype))
+            {
+                return false;
+            }
+
             // 個別・グループ以外がはられたらNG
             if (YCEIDSet.CD031.ContainsKey(calltype))
             {
