@@ -269,17 +269,21 @@ namespace LanreVel
                 return;
             }
             // Word 1998 is set to 65535 before any block is written and to 42330 afterwards. The
-            // second write runs whatever status the block loop returned.
+            // second write runs only when the block loop succeeded.
             serialStatus = _serialManager.CloneWriteE2PWord(1998, 65535);
             if (serialStatus != SerialUtillty.SerialStatus.Success) {
                 e.Result = (GALVORIOResources.Dialog00_09);
                 return;
             }
             if (_writeMode != SerialUtillty.WriteMode.DataInit) {
-                serialCommunicateForItem(bgWorker, e);
+                serialStatus = serialCommunicateForItem(bgWorker, e);
             }
             else {
-                serialCommunicateForDataInit(bgWorker, e);
+                serialStatus = serialCommunicateForDataInit(bgWorker, e);
+            }
+            if (serialStatus != SerialUtillty.SerialStatus.Success) {
+                e.Result = (GALVORIOResources.Dialog00_09);
+                return;
             }
             serialStatus = _serialManager.CloneWriteE2PWord(1998, 42330);
             if (serialStatus != SerialUtillty.SerialStatus.Success) {
