@@ -352,8 +352,10 @@ namespace LanreVel
                     e.Cancel = true;
                 }
 
+                SerialUtillty.SerialStatus readStatus = status;
                 status = _serialManager.CloneEndCtrl(false);
                 if (status == SerialUtillty.SerialStatus.Success
+                    && readStatus == SerialUtillty.SerialStatus.Success
                     && !checkMemorySave(e))
                 {
                     e.Result = GALVORIOResources.Dialog00_09;
