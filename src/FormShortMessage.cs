@@ -130,7 +130,7 @@ namespace LanreVel
                     ShortMessageDao dao = new ShortMessageDao();
                     ShortMessage data = new ShortMessage();
                     data.Index = e.RowIndex;
-                    data.Message = dataGridViewDataSet[e.ColumnIndex, e.RowIndex].Value.ToString();
+                    data.Message = Convert.ToString(dataGridViewDataSet[e.ColumnIndex, e.RowIndex].Value);
                     dao.SetShortMessage(data);
                     break;
 				case ListDataItem.UsedFlg:
@@ -252,8 +252,8 @@ namespace LanreVel
 			// columnShotMessage
 			// 
 			dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-			dataGridViewCellStyle3.Format = "N5";
-			dataGridViewCellStyle3.NullValue = "0";
+			dataGridViewCellStyle3.Format = "";
+			dataGridViewCellStyle3.NullValue = "";
 			this.columnShotMessage.DefaultCellStyle = dataGridViewCellStyle3;
 			this.columnShotMessage.HeaderText = "ショートメッセージ";
 			this.columnShotMessage.Mask = "";
