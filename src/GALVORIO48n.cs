@@ -337,7 +337,7 @@ namespace LanreVel
             int memBlockAddr = getIncomActionDataMemoryPosition(rowNo);
 
             MemoryMapTableData wData = _MemoryMapTable[id];
-            MemoryMapTableData sData = new MemoryMapTableData(wData.DataType, wData.MemoryPosition, wData.Size);
+            MemoryMapTableData sData = new MemoryMapTableData(wData.DataType, wData.MemoryPosition, wData.Size, wData.BitPosition);
 
             sData.MemoryPosition += memBlockAddr;
 
