@@ -537,6 +537,7 @@ namespace LanreVel
                 }
 
                 Panel ctlrPanel = groupCtrl as Panel;
+                listData.Clear();
 
                 for (int ctlrNO = 0; ctlrNO < ctlrPanel.Controls.Count; ctlrNO++)
                 {
@@ -548,6 +549,8 @@ namespace LanreVel
                     }
 
                     itemLabel = itemCtrl as Label;
+
+                    indItem = new CsvOutCtlrItem();
 
                     indItem.index = ctlrNO;
                     indItem.locationX = itemLabel.Location.X;
@@ -568,9 +571,9 @@ namespace LanreVel
 
                 int nextY = 0;
 
-                for (int sortNO = 0; sortNO < ctlrPanel.Controls.Count; sortNO++)
+                for (int sortNO = 0; sortNO < listData.Count; sortNO++)
                 {
-                    itemLabel = ctlrPanel.Controls[sortNO] as Label;
+                    itemLabel = ctlrPanel.Controls[listData[sortNO].index] as Label;
 
                     if (itemLabel.BackColor == ListFormBase.DISABLE_BAKCOLOR)
                     {
