@@ -274,6 +274,7 @@ namespace LanreVel
             { (byte)0x1E, "コールメニュー" },
             { (byte)0x1F, "ARTS情報表示" },
             { (byte)0x20, "拡声機(Public Address)  " },
+            { (byte)0x21, "警笛" },
             { (byte)0x23, "アンサーバック" },
             { (byte)0x26, "表示変更" },
             { (byte)0x27, "Ch Up" },
