@@ -201,6 +201,11 @@ namespace LanreVel
             _PrintSBT = PrintSBT.TREE;
             _ItemNo = 0;
             _RowPos = 0;
+            _StartCell = 0;
+            _NextStartCell = 0;
+            _StartRow = 0;
+            _NextStartRow = 0;
+            _DrawTitle = null;
 
             _FromPage = fromPage;
             _ToPage = toPage;
@@ -800,8 +805,8 @@ namespace LanreVel
             _DrawTitleFlg = false;
 
             // Row height is scaled to 7/10 of the on-screen height, e.g. a 22 pixel row prints 15
-            // high with integer division; Rows[0] must exist, so an empty grid throws here.
-            int height = (dgvList.Rows[0].Height * LIST_RED_RATIO) / 10;
+            // high with integer division; an empty grid uses its row template height.
+            int height = ((dgvList.Rows.Count > 0 ? dgvList.Rows[0].Height : dgvList.RowTemplate.Height) * LIST_RED_RATIO) / 10;
             // The first row of this page is remembered so the same rows can be printed again for
             // the next column band.
             _StartRow = _RowPos;
@@ -921,6 +926,7 @@ namespace LanreVel
                 _StartCell = _NextStartCell;
                 _RowPos = _NextStartRow;
             } else {
+                _StartCell = 0;
                 _NextStartCell = 0;
                 _NextStartRow = 0;
                 //ループ終了時の後始末
@@ -980,7 +986,7 @@ namespace LanreVel
             //ダイアログボックスのフォント設定用変数
             Font printHeaderFont = new Font("MS UI Gothic", 12);
 
-            int height = (dgvList.Rows[0].Height * LIST_RED_RATIO) / 10;
+            int height = ((dgvList.Rows.Count > 0 ? dgvList.Rows[0].Height : dgvList.RowTemplate.Height) * LIST_RED_RATIO) / 10;
 
             listFormHeaderTitleDraw(tabName, e);
 
@@ -1028,7 +1034,7 @@ namespace LanreVel
             //ダイアログボックスのフォント設定用変数
             Font printHeaderFont = new Font("MS UI Gothic", 7);
 
-            int height = (dgvList.Rows[0].Height * LIST_RED_RATIO) / 10;
+            int height = ((dgvList.Rows.Count > 0 ? dgvList.Rows[0].Height : dgvList.RowTemplate.Height) * LIST_RED_RATIO) / 10;
 
             StringFormat stranslateBM = new StringFormat();
             stranslateBM.Alignment = StringAlignment.Center;
