@@ -319,12 +319,12 @@ namespace LanreVel
             get
             {
                 string extension = GALVORIOResources.UserNoEncrFileExtension;
-                // GALVORIO24 keeps the plain resource extension; every other mode builds
-                // ".Yxx.<ext>", for example ".Y29.<ext>" for GALVORIO29.
-                if (GALVORIOMain.startupMode != StartupMode.GALVORIO24)
+                // GALVORIO24 and modes without a table entry, such as USER, keep the plain resource
+                // extension; every other mode builds ".Yxx.<ext>", for example ".Y29.<ext>" for GALVORIO29.
+                if (GALVORIOMain.startupMode != StartupMode.GALVORIO24
+                    && NoEncrFileExtension.ContainsKey((byte)GALVORIOMain.startupMode))
                 {
-                    // Indexing throws KeyNotFoundException for USER because it has no entry in
-                    // NoEncrFileExtension.
+                    // The key is known to exist in NoEncrFileExtension here.
                     extension = string.Format(".{0}.{1}", NoEncrFileExtension[(byte)GALVORIOMain.startupMode], GALVORIOMain.fileExtension);
                 }
                 return extension;
