@@ -141,10 +141,11 @@ namespace LanreVel
 
             // アドレスを取得
             MemoryMapTableData memMapData = _MemoryMapTable[DaoItemId.CHECKSUM];
-            // The stored checksum is read at its block-relative offset with no startIndex added. A
-            // nonzero startIndex therefore sums one region but compares against the value at
-            // 0x007E of the array.
-            if (Convert.ToUInt16(dataManager.GetData(memMapData)) == checkSum)
+            // The stored checksum is read at its block-relative offset plus startIndex, so it
+            // comes from the same block that was summed.
+            MemoryMapTableData newMemMapData = new MemoryMapTableData(memMapData.DataType, memMapData.MemoryPosition, memMapData.Size, memMapData.BitPosition);
+            newMemMapData.MemoryPosition += startIndex;
+            if (Convert.ToUInt16(dataManager.GetData(newMemMapData)) == checkSum)
             {
                 return true;
             }
