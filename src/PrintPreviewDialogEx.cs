@@ -60,7 +60,7 @@ namespace LanreVel
             }
 
             int iPageMax = ushort.MaxValue;
-            if (!GetPageMaxMethod(out iPageMax))
+            if (GetPageMaxMethod != null && !GetPageMaxMethod(out iPageMax))
             {
                 return;
             }
