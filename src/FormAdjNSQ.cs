@@ -176,6 +176,11 @@ namespace LanreVel
         //------------------------------------------
         private void buttonAdjNSQOk_Click(object sender, EventArgs e)
         {
+            // 読み込み中
+            if (backgroundWorkerNSQ.IsBusy)
+            {
+                return;
+            }
             AdjSerial = AdjNSQSerialItem.WriteNSQ;
             backgroundWorkerNSQ.RunWorkerAsync();
         }
