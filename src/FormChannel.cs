@@ -379,7 +379,7 @@ namespace LanreVel
             // 現在表示中の行の名称をひな形にする
             int target = dataGridViewDataSet.CurrentRow.Index;
             TagAutoConvFormat convFormat = new TagAutoConvFormat();
-            convFormat.BaseFormat = dataGridViewDataSet[(int)ListDataItem.Name, target].Value.ToString();
+            convFormat.BaseFormat = Convert.ToString(dataGridViewDataSet[(int)ListDataItem.Name, target].Value);
 
             // 名称のフォーマットが不正な場合は警告を表示し終了
             if (!convFormat.GetTagFormatInfo())
