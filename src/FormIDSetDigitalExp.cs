@@ -496,8 +496,8 @@ namespace LanreVel
 
             // オートフォーマットの使用例を算出
             TagAutoConvFormat afi = new TagAutoConvFormat();
-            this.dataGridViewDataSet[(int)ListDataItem.Name, idx].Value.ToString();
-            afi.BaseFormat = this.dataGridViewDataSet[(int)ListDataItem.Name, idx].Value.ToString();
+            Convert.ToString(this.dataGridViewDataSet[(int)ListDataItem.Name, idx].Value);
+            afi.BaseFormat = Convert.ToString(this.dataGridViewDataSet[(int)ListDataItem.Name, idx].Value);
             if (!afi.GetTagFormatInfo())
             {
                 // エラーが発生した場合、処理終了
