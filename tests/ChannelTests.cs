@@ -45,7 +45,7 @@ namespace LanreVel.Tests
         public void EditReachesMemoryAndTreeChangeShowsAfterRefresh()
         {
             string name = null, freqText = null;
-            object tone = null, toneCode = null, uc = null;
+            object tone = null, toneCode = null, uc = null, sky = null;
             bool ucLocked = true;
             ProgramHost.Run(main =>
             {
@@ -64,9 +64,11 @@ namespace LanreVel.Tests
                 tabs.SelectedTab = tab(tabs, "5");
                 new DCRSetDataDao().SetItemData(DCRSetDataDao.DaoItemId.DigitalTypeUC, true);
                 new ChannelDataDao().SetChannelItemData(0, ChannelDataDao.DaoItemId.RxUC, 123);
+                new ChannelDataDao().SetChannelItemData(0, ChannelDataDao.DaoItemId.SkyCh, true);
                 main.UpdateListReDisplay(typeof(FormChannel).Name, 255);
                 tabs.SelectedTab = tab(tabs, "0");
                 uc = grid[(int)FormChannel.ListDataItem.RxUC, 0].Value;
+                sky = grid[(int)FormChannel.ListDataItem.SkyCh, 0].Value;
                 ucLocked = grid[(int)FormChannel.ListDataItem.RxUC, 0].Style.BackColor == UICommon.DGV_LOCK_BAKCOLOR;
             });
 
@@ -75,6 +77,7 @@ namespace LanreVel.Tests
             Assert.Equal((byte)GALVORIOChannel.CD036Code.DCS, tone);
             Assert.Equal(23, toneCode);
             Assert.Equal(123, uc);
+            Assert.Equal((byte)1, sky);
             Assert.False(ucLocked);
         }
 
@@ -115,6 +118,37 @@ namespace LanreVel.Tests
             // The DCS list starts with 023.
             Assert.Equal((byte)GALVORIOChannel.CD036Code.DCS, tone);
             Assert.Equal(23, toneCode);
+        }
+
+        [Fact]
+        public void EncryptionDialogSelectsTheChannelsListNumberWhenCodesAreSkipped()
+        {
+            string selected = null;
+            object stored = null;
+            ProgramHost.Run(main =>
+            {
+                // List numbers 1 and 3 have a code; 2 has none and gets no row.
+                var ids = new EncryptionIdDao();
+                ids.SetEncryptionId(new EncryptionId { Index = 0, Code = 111 });
+                ids.SetEncryptionId(new EncryptionId { Index = 1, Code = 0 });
+                ids.SetEncryptionId(new EncryptionId { Index = 2, Code = 333 });
+                new DCRSetDataDao().SetItemData(DCRSetDataDao.DaoItemId.DigitalEncryType, (byte)GALVORIODigitalSet.CD017Enum.CH);
+                var channels = new ChannelDataDao();
+                channels.SetChannelItemData(0, ChannelDataDao.DaoItemId.Encryption, true);
+                channels.SetChannelItemData(0, ChannelDataDao.DaoItemId.EncryptionNo, (byte)3);
+                main.Initialize();
+                var tabs = ProgramHost.Field<TabControl>(main, "tabControlList");
+                DataGridViewExList grid = tabs.SelectedTab.Controls.OfType<FormChannel>().Single().DgvDataSet;
+                withDialog<FormEncryption>(() => doubleClick(grid, FormChannel.ListDataItem.Encryption, 0), dialog =>
+                {
+                    selected = (string)ProgramHost.Field<DataGridView>(dialog, "dataGridViewDataSet").SelectedRows[0].Cells[0].Value;
+                    ProgramHost.Field<Button>(dialog, "buttonOK").PerformClick();
+                });
+                stored = channels.GetChannelItemData(0, ChannelDataDao.DaoItemId.EncryptionNo);
+            });
+
+            Assert.Equal("$03", selected);
+            Assert.Equal((byte)3, stored);
         }
 
         [Fact]

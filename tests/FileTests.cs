@@ -200,16 +200,21 @@ namespace LanreVel.Tests
         [Fact]
         public void ExitAsksBeforeLosingEditedData()
         {
-            List<string> seen = null;
-            bool open = false;
+            List<string> seen = null, seenSaving = null;
+            bool open = false, openAfterSaveCancelled = false;
             ProgramHost.Run(main =>
             {
                 new CommonDao().SetItemData(CommonDao.DaoItemId.SpekerSts, (byte)2);
                 seen = Menu(main, "toolStripMenuItemExit_Click");   // 閉じる = キャンセル
                 open = main.Visible && !main.IsDisposed;
+                // はい, then the save dialog is closed without a file name.
+                seenSaving = Menu(main, "toolStripMenuItemExit_Click", box => { box.Controls.OfType<Button>().First().PerformClick(); return true; });
+                openAfterSaveCancelled = main.Visible && !main.IsDisposed;
             });
             Assert.Equal(new[] { GALVORIOResources.Dialog00_18 }, seen);
             Assert.True(open);
+            Assert.Equal(2, seenSaving.Count);
+            Assert.True(openAfterSaveCancelled);
         }
 
         [Fact]

@@ -174,6 +174,27 @@ namespace LanreVel.Tests
         }
 
         [Fact]
+        public void ReadCancelledWhileBlocksArriveKeepsTheData()
+        {
+            using (var radio = new Radio())
+            {
+                ProgramHost.Run(main =>
+                {
+                    DataManagerUtil.GetDataManager().BinaryData[0x0180] ^= 0xFF;
+                    byte[] before = (byte[])DataManagerUtil.GetDataManager().BinaryData.Clone();
+                    Assert.Equal(new[] { GALVORIOResources.Dialog00_01 }, Click(main, "toolStripMenuItemReadFromRadio", () =>
+                    {
+                        var read = Application.OpenForms.OfType<FormReadFromRadio>().FirstOrDefault();
+                        if (read == null || radio.Received("RE2P").Length < 2) return false;
+                        ProgramHost.Field<Button>(read, "buttonReadFromRadioCancel").PerformClick();
+                        return true;
+                    }));
+                    Assert.Equal(before, DataManagerUtil.GetDataManager().BinaryData);
+                });
+            }
+        }
+
+        [Fact]
         public void ReadFromAnotherModelEndsWithItsMessage()
         {
             using (var radio = new Radio("--model", "XX"))

@@ -368,6 +368,20 @@ namespace LanreVel.Tests
         }
 
         [Fact]
+        public void ArrowKeyOnTheEmptyRootPageMovesNothing()
+        {
+            bool handled = true;
+            ProgramHost.Run(main =>
+            {
+                var grid = ProgramHost.Field<DataGridViewExTree>(tree(main, GALVORIOResources.MenuCommon, -1), "dataGridViewDataSet");
+                grid.Focus();
+                handled = (bool)typeof(DataGridViewExTree).GetMethod("ProcessDataGridViewKey", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(grid, new object[] { new KeyEventArgs(Keys.Down) });
+            });
+            Assert.False(handled);
+        }
+
+        [Fact]
         public void ViewMenuHidesAndShowsToolbarAndStatusBar()
         {
             bool[] states = null;
