@@ -180,7 +180,7 @@ namespace LanreVel {
 			int itemNo = 0;
 			// Rows are indexed by enum ordinal, so RowCount is the 15 enum members plus one. With
 			// the designer's 16 styles, the padding loop below adds nothing.
-			this.tableLayoutPanelAdjItem.RowCount = Enum.GetNames(typeof(AdjItemID)).Length + 1; // VF-118
+			this.tableLayoutPanelAdjItem.RowCount = Enum.GetNames(typeof(AdjItemID)).Length + 1;
 			this.tableLayoutPanelAdjItem.ColumnCount = 4;
 
 			int itemCount = 0;
@@ -192,7 +192,7 @@ namespace LanreVel {
 			}
 			Label preItemCtrl = null;
 			int rowSpanCnt = 0;
-			const int minHeightLine = 12;  // VF-118
+			const int minHeightLine = 12;
 			// This is integer division before the float conversion: 3 separators give 12 / 3 = 4
 			// percent each, and 5 would give 2. At least one enum member must be absent from
 			// _adjItemTable, or this divides by zero.
@@ -211,7 +211,6 @@ namespace LanreVel {
 				if (!this._adjItemTable.ContainsKey(item)) {
 					Console.WriteLine("itemNo [{0}] LINE ", item.ToString());
 					this.tableLayoutPanelAdjItem.RowStyles[itemNo++] = new RowStyle(SizeType.Percent, height);
-					// VF-118start
 					if (rowSpanCnt != 0) {
 						// This closes the previous group. Its heading label spans its own row plus
 						// every following row with an empty DispData: TxPower High, Mid and Low
@@ -220,7 +219,6 @@ namespace LanreVel {
 						this.tableLayoutPanelAdjItem.SetRowSpan(preItemCtrl, rowSpanCnt + 1);
 					}
 					rowSpanCnt = 0;
-					// VF-118end
 					continue;
 				}
 				Console.WriteLine("itemNo [{0}] row:[{1}]", item.ToString(), itemNo.ToString());
@@ -232,14 +230,12 @@ namespace LanreVel {
 				}
 				// rowスタイル調整
 				if (!string.IsNullOrEmpty(setItem.DispData)) {
-					// VF-118start
 					if (rowSpanCnt != 0) {
 						this.tableLayoutPanelAdjItem.SetRowSpan(preItemCtrl, rowSpanCnt + 1);
 					}
 					preItemCtrl = this.createLabel(setItem);
 					this.tableLayoutPanelAdjItem.Controls.Add(preItemCtrl, 0, itemNo);
 					rowSpanCnt = 0;
-					// VF-118end
 				} else {
 					rowSpanCnt++;
 				}
@@ -383,9 +379,7 @@ namespace LanreVel {
 						// The frequency and lot reads run even if the channel change failed; all
 						// statuses are combined below.
 						statFreq = this.adjSerialReadTxFreq(e);
-						// VF-117s
 						statLot = this.adjSerialReadLot(e);
-						// VF-117end
 					}
 					break;
 				case AdjSerialItem.CHChg:
@@ -401,10 +395,8 @@ namespace LanreVel {
 				if (
 					(stat != SerialUtillty.SerialStatus.Success)
 					|| (statFreq != SerialUtillty.SerialStatus.Success)
-					// VF-117s
 					|| (statLot != SerialUtillty.SerialStatus.Success)
 					|| (statPassword != SerialUtillty.SerialStatus.Success)
-					// VF-117end
 					) {
 					if (e.Result == null) {
 						e.Result = GALVORIOResources.Dialog00_09;
@@ -458,11 +450,9 @@ namespace LanreVel {
 			// CHChgは何もしない
 		}
 		private void updateAdjCntlLabelData() {
-			// VF-118
 			bool AKBKMode = this._serialManager.AKBKMode;
 			foreach (KeyValuePair<AdjItemID, AdjItemTableData> data in this._adjItemTable) {
 				if (data.Value.ReadAdjItem != 0) {
-					// VF-118
 					if (AKBKMode && data.Key == AdjItemID.RxFreq) {
 						// 何もしない
 					} else {
@@ -551,7 +541,6 @@ namespace LanreVel {
 		/// <returns></returns>
 		private SerialUtillty.SerialStatus adjSerialReadTxFreq(DoWorkEventArgs e) {
 			SerialUtillty.SerialStatus stat = SerialUtillty.SerialStatus.Error;
-			// VF-118
 			bool AKBKMode = _serialManager.AKBKMode;
 			if (AKBKMode) {
 				stat = this.adjSerialReadTxFreqAK(e);
@@ -727,7 +716,6 @@ namespace LanreVel {
 			this.backgroundWorkerAdjControl.RunWorkerAsync();
 		}
 		private void startButtonControl(bool enabled) {
-			// VF-118
 			bool AKBKMode = this._serialManager.AKBKMode;
 			// 開始ボタン
 			foreach (KeyValuePair<AdjItemID, AdjItemTableData> data in this._adjItemTable) {

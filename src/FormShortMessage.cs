@@ -154,7 +154,7 @@ namespace LanreVel
 			bool result = true;
 
 			if (colIndex == -2) {
-				return true;	// Headerへの貼り付けは無視(No.28対応)
+				return true;	// Headerへの貼り付けは無視
 			}
 
 			// The No column rejects pasted data. Other columns take it unchanged.

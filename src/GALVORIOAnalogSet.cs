@@ -8,8 +8,6 @@ namespace LanreVel
     /// </summary>
     class GALVORIOAnalogSet
     {
-        // #KB14-8
-        // #PW03
         internal static readonly System.Collections.Generic.List<string> _LabelDispData = new System.Collections.Generic.List<string>()
         {
             /*00*/ "通信方式"                        // "Transmit System"
@@ -78,7 +76,6 @@ namespace LanreVel
         };
 
         /// <summary>
-        /// #KB155
         /// CD203
         /// </summary>
         internal static System.Collections.Generic.Dictionary<byte, string> CD203 = new System.Collections.Generic.Dictionary<byte, string>() 

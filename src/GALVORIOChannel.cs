@@ -186,7 +186,6 @@ namespace LanreVel
         };
 
 
-        /// #KB14-8
         /// <summary>
         /// CD036
         /// </summary>

@@ -91,10 +91,10 @@ namespace LanreVel
         { // "{Key all}", "{Key + Rotary}", "{Rotary}", "{Off}", "{PTT}"
             {0  , "OFF"},
             {1  , "KEY"},
-            {3  , "KEY+ロータリー"}, // #KB01-1
-            {2  , "ロータリー"}, // #KB01-1
+            {3  , "KEY+ロータリー"},
+            {2  , "ロータリー"},
             {4  , "PTT"},
-            {7  , "全て"}, // #KB01-1
+            {7  , "全て"},
         };
 
         /// <summary>
@@ -106,7 +106,7 @@ namespace LanreVel
             {0  , "OFF"},
             {1  , "KEY"},
             {4  , "PTT"},
-            {5  , "全て"}, // #KB01-1
+            {5  , "全て"},
         };
 
         /// <summary>
@@ -121,7 +121,7 @@ namespace LanreVel
             {4  , "3分"},
             {5  , "5分"},
             {6  , "10分"},
-        }; // #PW16
+        };
 
         /// <summary>
         /// Long-press unlock time. Index 0 means 0.5 seconds, so the code is not a second count.
@@ -244,8 +244,7 @@ namespace LanreVel
             /* 0x01 */ { (byte)0x01, "ロックする" },
         };
 
-        //#KB による表示切替
-        // 共通１（物理キー対応(共通ｺｰﾄﾞ->機能名称)：#AT17対応で共通１から次の３つ機能ｺｰﾄﾞを除いたもの
+        // 共通１（物理キー対応(共通ｺｰﾄﾞ->機能名称)：共通１から次の３つ機能ｺｰﾄﾞを除いたもの
         internal static System.Collections.Generic.Dictionary<byte, string> CD700 = new System.Collections.Generic.Dictionary<byte, string>()
         {
             { (byte)0x00, "無効" },
@@ -312,7 +311,7 @@ namespace LanreVel
             { (byte)0x33, "P2キー長押し" },
         };
 
-        #region #AT17
+        #region 各キー対応
         // デジ・アナ対応キー以外
         internal static System.Collections.Generic.Dictionary<byte, string> CD703 = new System.Collections.Generic.Dictionary<byte, string>()
         {

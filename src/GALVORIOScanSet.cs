@@ -59,7 +59,6 @@ namespace LanreVel
             { (byte)0x0B, "15分"},
         };
 
-        /// #PW01
         // 待受受信 再開後送信チャンネル
         internal static System.Collections.Generic.Dictionary<byte, string> CD303 = new System.Collections.Generic.Dictionary<byte, string>()
         {
@@ -71,7 +70,6 @@ namespace LanreVel
 
         };
 
-        // #PW01
         // ポーズ中送信チャンネル
         internal static System.Collections.Generic.Dictionary<byte, string> CD304 = new System.Collections.Generic.Dictionary<byte, string>()
         {
@@ -96,7 +94,6 @@ namespace LanreVel
             { (byte)0x01, "ポジションチャンネル" }, // Position Channel
         };
 
-        // (#KB143)
         internal static readonly byte CD933Max = 10;
         /// <summary>
         /// Together with CD934Max and CD934Step these give the range 1 to 10 in steps of 1, so 10
