@@ -29,7 +29,7 @@ namespace LanreVel
         /// </summary>
         private void InitializeComponent() {
             this.buttonAdjControlAdjStart = new System.Windows.Forms.Button();
-            this.buttonbuttonAdjControlCancel = new System.Windows.Forms.Button();
+            this.buttonAdjControlCancel = new System.Windows.Forms.Button();
             this.labelAdjCH = new System.Windows.Forms.Label();
             this.comboBoxChSelect = new System.Windows.Forms.ComboBox();
             this.tableLayoutPanelAdjItem = new System.Windows.Forms.TableLayoutPanel();
@@ -48,17 +48,17 @@ namespace LanreVel
             this.buttonAdjControlAdjStart.UseVisualStyleBackColor = true;
             this.buttonAdjControlAdjStart.Click += new System.EventHandler(this.buttonAdjControlAdjStart_Click);
             // 
-            // buttonbuttonAdjControlCancel
+            // buttonAdjControlCancel
             // 
-            this.buttonbuttonAdjControlCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.buttonbuttonAdjControlCancel.Location = new System.Drawing.Point(277, 518);
-            this.buttonbuttonAdjControlCancel.Margin = new System.Windows.Forms.Padding(2, 2, 2, 2);
-            this.buttonbuttonAdjControlCancel.Name = "buttonbuttonAdjControlCancel";
-            this.buttonbuttonAdjControlCancel.Size = new System.Drawing.Size(64, 24);
-            this.buttonbuttonAdjControlCancel.TabIndex = 5;
-            this.buttonbuttonAdjControlCancel.Text = "キャンセル";
-            this.buttonbuttonAdjControlCancel.UseVisualStyleBackColor = true;
-            this.buttonbuttonAdjControlCancel.Click += new System.EventHandler(this.buttonbuttonAdjControlCancel_Click);
+            this.buttonAdjControlCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.buttonAdjControlCancel.Location = new System.Drawing.Point(277, 518);
+            this.buttonAdjControlCancel.Margin = new System.Windows.Forms.Padding(2, 2, 2, 2);
+            this.buttonAdjControlCancel.Name = "buttonAdjControlCancel";
+            this.buttonAdjControlCancel.Size = new System.Drawing.Size(64, 24);
+            this.buttonAdjControlCancel.TabIndex = 5;
+            this.buttonAdjControlCancel.Text = "キャンセル";
+            this.buttonAdjControlCancel.UseVisualStyleBackColor = true;
+            this.buttonAdjControlCancel.Click += new System.EventHandler(this.buttonAdjControlCancel_Click);
             // 
             // labelAdjCH
             // 
@@ -134,13 +134,13 @@ namespace LanreVel
             this.AcceptButton = this.buttonAdjControlAdjStart;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.CancelButton = this.buttonbuttonAdjControlCancel;
+            this.CancelButton = this.buttonAdjControlCancel;
             this.ClientSize = new System.Drawing.Size(364, 553);
             this.Controls.Add(this.buttonAdjControlAdjEnd);
             this.Controls.Add(this.tableLayoutPanelAdjItem);
             this.Controls.Add(this.comboBoxChSelect);
             this.Controls.Add(this.labelAdjCH);
-            this.Controls.Add(this.buttonbuttonAdjControlCancel);
+            this.Controls.Add(this.buttonAdjControlCancel);
             this.Controls.Add(this.buttonAdjControlAdjStart);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.Margin = new System.Windows.Forms.Padding(2, 2, 2, 2);
@@ -159,7 +159,7 @@ namespace LanreVel
         #endregion
 
         private System.Windows.Forms.Button buttonAdjControlAdjStart;
-        private System.Windows.Forms.Button buttonbuttonAdjControlCancel;
+        private System.Windows.Forms.Button buttonAdjControlCancel;
         private System.Windows.Forms.Label labelAdjCH;
         private System.Windows.Forms.ComboBox comboBoxChSelect;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanelAdjItem;

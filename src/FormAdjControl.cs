@@ -615,7 +615,7 @@ namespace LanreVel {
 		/// The designer gives this button DialogResult.Cancel and makes it the CancelButton, so Esc
 		/// also lands here. On a modal form the close then passes through FormClosing.
 		/// </summary>
-		private void buttonbuttonAdjControlCancel_Click(object sender, EventArgs e) {
+		private void buttonAdjControlCancel_Click(object sender, EventArgs e) {
 			if (this.backgroundWorkerAdjControl.IsBusy) {
 				//----------------------------------------------------------------------
 				// ユーザーによってキャンセルされるまでループ
@@ -630,7 +630,7 @@ namespace LanreVel {
 				this.backgroundWorkerAdjControl.WorkerReportsProgress = false;
 				this.backgroundWorkerAdjControl.RunWorkerAsync();
 				this._adjStart = false;
-				this.buttonbuttonAdjControlCancel.Enabled = false;
+				this.buttonAdjControlCancel.Enabled = false;
 				this.DialogResult = DialogResult.None;
 				return;
 			}

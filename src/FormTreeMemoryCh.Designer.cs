@@ -93,8 +93,8 @@ namespace LanreVel
             this.dataGridViewDataSet.TreeModeFlag = true;
             this.dataGridViewDataSet.UpdateData = null;
             this.dataGridViewDataSet.UseCulumnIndex = -1;
-            this.dataGridViewDataSet.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.ataGridViewDataSet_CellDoubleClick);
-            this.dataGridViewDataSet.CellMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.ataGridViewDataSet_CellMouseClick);
+            this.dataGridViewDataSet.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewDataSet_CellDoubleClick);
+            this.dataGridViewDataSet.CellMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dataGridViewDataSet_CellMouseClick);
             this.dataGridViewDataSet.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewDataSet_CellValueChanged);
             this.dataGridViewDataSet.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dataGridViewDataSet_KeyDown);
             // 

@@ -338,7 +338,7 @@ namespace LanreVel
         /// <summary>
         /// データグリッドデータ_ダブルクリック時
         /// </summary>
-        private void ataGridViewDataSet_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        private void dataGridViewDataSet_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             // Only the data column of a real row opens the picker.
             if (Initializing || e.RowIndex < 0 || e.ColumnIndex != 1)
@@ -449,7 +449,7 @@ namespace LanreVel
         /// <summary>
         /// マウスクリック
         /// </summary>
-        private void ataGridViewDataSet_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        private void dataGridViewDataSet_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             // クリックした行が別の場合
             if (this.dataGridViewDataSet.CurrentCell.RowIndex != e.RowIndex)
