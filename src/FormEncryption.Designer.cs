@@ -47,26 +47,24 @@ namespace LanreVel
 		{
 			EncryptionIdDao encryptionIdDao = new EncryptionIdDao();
 			List<EncryptionId> encryptionIds = encryptionIdDao.GetEncryptionIdListData();
-			int no2 = 1;
-			int no = 1;
+			int rowNo = 1;
+			int listNo = 1;
 			int selRow = (this.EncryptionNo == 0 ? 0 : -1);
-			DataGridView dataGridViewDataSet = this.dataGridViewDataSet;
-			object[] objArray = new object[] { "OFF", "00000" };
-			dataGridViewDataSet.Rows.Add(objArray);
+			this.dataGridViewDataSet.Rows.Add("OFF", "00000");
 			foreach (EncryptionId encryptionId in encryptionIds)
 			{
 				if (!encryptionId.Code.Equals(0))
 				{
-					if (this.EncryptionNo == no)
+					if (this.EncryptionNo == listNo)
 					{
-						selRow = no2;
+						selRow = rowNo;
 					}
 					this.dataGridViewDataSet.Rows.Add();
-					this.dataGridViewDataSet[0, no2].Value = string.Format("${0:D2}", no);
-					this.dataGridViewDataSet[1, no2].Value = encryptionId.Code.ToString("00000");
-					no2++;
+					this.dataGridViewDataSet[0, rowNo].Value = string.Format("${0:D2}", listNo);
+					this.dataGridViewDataSet[1, rowNo].Value = encryptionId.Code.ToString("00000");
+					rowNo++;
 				}
-				no++;
+				listNo++;
 			}
 			if (selRow >= 0)
 			{

@@ -345,7 +345,6 @@ namespace LanreVel {
             }
 
             TagAutoConvFormat convFormat = new TagAutoConvFormat();
-            Convert.ToString(dataGridViewDataSet[(int)ListDataItem.Name, target].Value);
             // The current row's name is the pattern that the generator parses.
             convFormat.BaseFormat = Convert.ToString(dataGridViewDataSet[(int)ListDataItem.Name, target].Value);
 

@@ -496,7 +496,6 @@ namespace LanreVel
 
             // オートフォーマットの使用例を算出
             TagAutoConvFormat afi = new TagAutoConvFormat();
-            Convert.ToString(this.dataGridViewDataSet[(int)ListDataItem.Name, idx].Value);
             afi.BaseFormat = Convert.ToString(this.dataGridViewDataSet[(int)ListDataItem.Name, idx].Value);
             if (!afi.GetTagFormatInfo())
             {

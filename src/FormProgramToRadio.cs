@@ -172,14 +172,14 @@ namespace LanreVel
         }
         /// <summary>
         /// Like setWriteALLBlockID, but a block also needs a backup area. A BakBlockPosition of
-        /// 65535 is treated here and in getWriteItemNum as having none.
+        /// ushort.MaxValue is treated here and in getWriteItemNum as having none.
         /// </summary>
         private void setWriteDataInitBlockID() {
             ushort index = 0;
             MemoryMapTable.MemMapBlockID[] _memMapBlockID = new MemoryMapTable.MemMapBlockID[MemoryMapTable.MemMapBlockTable.Count];
             foreach (KeyValuePair<MemoryMapTable.MemMapBlockID, MemoryMapBlockTableData> pair in MemoryMapTable.MemMapBlockTable) {
                 MemoryMapBlockTableData data = pair.Value;
-                if (data.Size != 0 && data.BakBlockPosition != 65535 && data.Write) {
+                if (data.Size != 0 && data.BakBlockPosition != ushort.MaxValue && data.Write) {
                     _memMapBlockID[index++] = pair.Key;
                 }
             }
@@ -192,28 +192,28 @@ namespace LanreVel
         /// giving 6.
         /// </summary>
         private ushort getWriteItemNum() {
-            ushort num = 0x00;
-            ushort num2 = 0x00;
+            ushort itemNum = 0x00;
+            ushort blockItemNum = 0x00;
             {
-                int num3 = 0x00;
-                for (; num3 < _blockID.Length; num3 += 1) {
-                    MemoryMapTable.MemMapBlockID _memMapBlockID = _blockID[num3];
-                    MemoryMapBlockTableData data = MemoryMapTable.MemMapBlockTable[_memMapBlockID];
-                    num2 = (ushort)(data.Size / 16);
+                int i = 0x00;
+                for (; i < _blockID.Length; i += 1) {
+                    MemoryMapTable.MemMapBlockID blockID = _blockID[i];
+                    MemoryMapBlockTableData data = MemoryMapTable.MemMapBlockTable[blockID];
+                    blockItemNum = (ushort)(data.Size / 16);
                     if (data.Size % 16 != 0) {
                         unchecked {
-                            num2 += 1;
+                            blockItemNum += 1;
                         }
                     }
-                    num += num2;
+                    itemNum += blockItemNum;
                     // In DataInit every listed block has a backup area and is read once and then
                     // written once, which matches the doubled count.
-                    if (data.BakBlockPosition != 65535) {
-                        num += num2;
+                    if (data.BakBlockPosition != ushort.MaxValue) {
+                        itemNum += blockItemNum;
                     }
                 }
             }
-            return num;
+            return itemNum;
         }
         private void buttonProgramToRadioCancel_Click(object sender, EventArgs e) {
             // WaitEvent is set before Close, so it fires before FormClosing closes and clears
@@ -295,8 +295,8 @@ namespace LanreVel
             if (_blockID == null) {
                 return SerialUtillty.SerialStatus.Success;
             }
-            DataManager manager2 = DataManagerUtil.GetDataManager();
-            _serialManager.SerialRecvReadData = manager2.BinaryData;
+            DataManager manager = DataManagerUtil.GetDataManager();
+            _serialManager.SerialRecvReadData = manager.BinaryData;
             for (int i = 0; i < _blockID.Length; i++) {
                 // UserBack is sent with default content. CHSet is adjusted just before it is sent.
                 // Both changes go into SerialRecvReadData ahead of WriteBlockData.
@@ -409,14 +409,14 @@ namespace LanreVel
                     }
                     else {
                         DialogResult = DialogResult.OK;
-                        string text2 = string.Empty;
+                        string text = string.Empty;
                         if (_writeMode != SerialUtillty.WriteMode.DataInit) {
-                            text2 = GALVORIOResources.Dialog00_06;
+                            text = GALVORIOResources.Dialog00_06;
                         }
                         else {
-                            text2 = GALVORIOResources.Dialog00_17;
+                            text = GALVORIOResources.Dialog00_17;
                         }
-                        MessageBox.Show(this, text2, Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        MessageBox.Show(this, text, Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                 }
             }

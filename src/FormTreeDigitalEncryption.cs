@@ -383,7 +383,7 @@ namespace LanreVel
             DCRSetDataDao digiDao = new DCRSetDataDao();
 
             // 値の格納
-            if (4 == e.RowIndex)        // デジタル暗号コードリスト設定
+            if ((int)TreeDataItem.DigitalEncryCodeAll == e.RowIndex)        // デジタル暗号コードリスト設定
             {
                 digiDao.SetItemData(
                     DataIdToDao[(TreeDataItem)e.RowIndex],
