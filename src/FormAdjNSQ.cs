@@ -115,6 +115,12 @@ namespace LanreVel
         /// </summary>
         private void timerReadAdjNSQ_Tick(object sender, EventArgs e)
         {
+            // RunWorkerAsync throws while the worker is busy, so a tick that lands during a slow
+            // read or during the write of OK is skipped.
+            if (backgroundWorkerNSQ.IsBusy)
+            {
+                return;
+            }
 
             //------------------------------------------
             // 指定回数読み終わったら平均値を計算
@@ -289,9 +295,11 @@ namespace LanreVel
         /// </summary>
         private SerialUtillty.SerialStatus AdjSerialNSQWrite(DoWorkEventArgs e)
         {
-            // OK before a full set of five reads sends nothing to the device.
+            // OK before a full set of five reads sends nothing to the device and closes the dialog
+            // as cancelled.
             if (!_nsqReadFlg)
             {
+                e.Cancel = true;
                 return SerialUtillty.SerialStatus.Cancel;
             }
 
@@ -381,8 +389,8 @@ namespace LanreVel
             switch (AdjSerial)
             {
                 case AdjNSQSerialItem.ReadNSQ:
-                    // The timer stays off while a read is in flight and is re-armed only here.
-                    // This keeps reads from overlapping and spaces them by the timer interval.
+                    // The first read arms the timer here; each tick then starts the next read and
+                    // skips itself while one is in flight, so reads do not overlap.
                     timerReadAdjNSQ.Enabled = true;
                     break;
                 case AdjNSQSerialItem.WriteNSQ:

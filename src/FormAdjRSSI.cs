@@ -422,7 +422,9 @@ namespace LanreVel
             //読み込み未完了
             if (!this._rssiReadFlg)
             {
-                // Nothing is written until five reads have been averaged.
+                // Nothing is written until five reads have been averaged, and the dialog closes as
+                // cancelled.
+                e.Cancel = true;
                 return SerialUtillty.SerialStatus.Cancel;
             }
 

@@ -279,14 +279,15 @@ namespace LanreVel
             SerialUtillty.SerialStatus sRet = sendSerial(sendData);
             SerialUtillty.Timeout = sbackup;
 
-            // The reset result replaces the write result, so a failed write followed by a
-            // successful reset reports Success.
+            // The reset is sent whatever the write gave; a failed write stays the result, and the
+            // reset result counts only after a successful write.
             if (reset == true)
             {
                 _stRecv = RecvStatus.Reset;
                 byte[] tmpData = { 0 };
                 sendData = SerialCmdCtrl.GetSendCMD(SerialCmdCtrl.SirialSendCMD.RESET, ref tmpData);
-                sRet = sendSerial(sendData);
+                SerialUtillty.SerialStatus resetRet = sendSerial(sendData);
+                if (sRet == SerialUtillty.SerialStatus.Success) { sRet = resetRet; }
             }
 
             _serialMode = SerialUtillty.SerialMode.None;

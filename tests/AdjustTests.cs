@@ -148,6 +148,50 @@ namespace LanreVel.Tests
         }
 
         [Fact]
+        public void NsqOkBeforeReadingWritesNothingAndKeepsTheShownThresholds()
+        {
+            using (var radio = new Radio("--akbk", "1"))
+            {
+                var shown = adjust(radio,
+                    press<FormAdjControl>("buttonAdjControlStartNSQ_ON_th"),
+                    press<FormAdjNSQ>("buttonAdjNSQOk"));
+                Assert.Equal(new[] { "243", "1F4" }, new[] { shown[FormAdjControl.AdjItemID.NSQ_ON_th], shown[FormAdjControl.AdjItemID.NSQ_OFF_th] });
+                Assert.Empty(written(radio, 0xE4, 0xE5));
+            }
+        }
+
+        /// <summary>The radio answers one NSQ read late, after more than one timer tick.</summary>
+        [Fact]
+        public void NsqReadsThroughASlowAnswer()
+        {
+            using (var radio = new Radio("--akbk", "1"))
+            {
+                var slow = new System.Diagnostics.Stopwatch();
+                adjust(radio,
+                    press<FormAdjControl>("buttonAdjControlStartNSQ_ON_th"),
+                    press<FormAdjNSQ>("buttonAdjNSQStart"),
+                    () => { if (ProgramHost.Field<int>(open<FormAdjNSQ>(), "_nsqReadCnt") == 0) return false; radio.Pause(true); slow.Start(); return true; },
+                    () => { if (slow.ElapsedMilliseconds < 1500) return false; radio.Pause(false); return true; },
+                    press<FormAdjNSQ>("buttonAdjNSQOk", f => ProgramHost.Field<bool>(f, "_nsqReadFlg")));
+                Assert.Equal(2, written(radio, 0xE4, 0xE5).Length);
+            }
+        }
+
+        /// <summary>The radio does not answer the save at the end of adjustment.</summary>
+        [Fact]
+        public void SaveEndWithoutTheRadiosAnswerShowsTheError()
+        {
+            using (var radio = new Radio("--akbk", "1"))
+            {
+                List<string> texts = null;
+                ProgramHost.Run(main => texts = RadioTests.Click(main, "toolStripMenuItemAdjust",
+                    press<FormAdjControl>("buttonAdjControlAdjStart"),
+                    press<FormAdjControl>("buttonAdjControlAdjEnd", f => { SerialUtillty.RetryCount = 1; radio.Pause(true); return true; })), "-dev");
+                Assert.Equal(new[] { GALVORIOResources.Dialog00_09 }, texts);
+            }
+        }
+
+        [Fact]
         public void LedLcdLightsAndTurnsOffAtTheEnd()
         {
             using (var radio = new Radio("--akbk", "1"))

@@ -81,6 +81,12 @@ namespace LanreVel.Tests
                 .ToDictionary(l => Convert.ToInt32(l[0], 16), l => Convert.ToInt32(l[1], 16));
         }
 
+        /// <summary>Stops the stand-in's process, so it answers nothing, or lets it go on.</summary>
+        public void Pause(bool paused)
+        {
+            Process.Start("kill", (paused ? "-STOP " : "-CONT ") + radio.Id).WaitForExit();
+        }
+
         public void Dispose()
         {
             radio.Kill();
